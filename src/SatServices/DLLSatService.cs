@@ -1,7 +1,7 @@
 using ActivationSoftware.Utils;
 using System;
 using System.Collections.Generic;
-using static ActivationSoftware.SatServices.SatRemote;
+using ActivationSoftware.SatServices.SatRemote;
 
 namespace ActivationSoftware.SatServices
 {

@@ -14,7 +14,7 @@ namespace ActivationSoftware.SatServices
     /// request, then runs the matching abstract do* method through execute, so the request and its
     /// return are always logged as a pair.
     /// </summary>
-    abstract class SatService
+    abstract partial class SatService
     {
         public string serviceName { get; set; }
 
@@ -225,7 +225,6 @@ namespace ActivationSoftware.SatServices
 
         }
 
-        private static ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private SatServiceLoggerBuilder newLogger() {
             return new SatServiceLoggerBuilder(serviceName);
         }
@@ -249,22 +248,6 @@ namespace ActivationSoftware.SatServices
             return ret;
         }
 
-        public abstract List<PelrizoPair> doConsultarSAT(string numberSession);
-        public abstract List<PelrizoPair> doConfigurarInterfaceDeRede(string numberSession, string codAct, string config);
-        public abstract List<PelrizoPair> doTesteFimAFim(string numberSession, string codAtivacao, string dadosVenda);
-        public abstract List<PelrizoPair> doTrocarCodigoDeAtivacao(string numberSession, string codAtivacao, string opcao, string novoCodigo, string confNovoCodigo, ChangeActivationCodeTypeGUI codeTypeGUI);
-        public abstract List<PelrizoPair> doExtrairLogs(string numberSession, string codAtivacao);
-        public abstract List<PelrizoPair> doConsultarStatusOperacional(string numberSession, string codAtivacao);
-        public abstract List<PelrizoPair> doDesbloquearSAT(string numberSession, string codAtivacao);
-        public abstract List<PelrizoPair> doBloquearSAT(string numberSession, string codAtivacao);
-        public abstract List<PelrizoPair> doAtualizarSoftwareSAT(string numberSession, string codAtivacao);
-        public abstract List<PelrizoPair> doConsultarNumeroSessao(string numberSession, string codigoAtivacao, string cNumeroSessao);
-        public abstract List<PelrizoPair> doConsultarUltimaSessaoFiscal(string numberSession, string codigoAtivacao);
-
-        public abstract List<PelrizoPair> doAssociarAssinatura(string numberSession, string codAtivacao, string cnpjValue, string assinaturaCnpj, AssociateCertificateGUI tipoCertificado);
-
-        public abstract List<PelrizoPair> doAtivarSAT(string numberSession, int subComando, string codAtivacao, string cnpj, int cuf, ActivationCertificateTypeGUI certTypeGUI);
-        public abstract List<PelrizoPair> doComunicarCertificadoICPBRASIL(string numberSession, string codAtivacao, string crt);
 
     }
 

@@ -11,16 +11,9 @@ using ActivationSoftware.SatServices.MqttService;
 using System.Timers;
 namespace ActivationSoftware.SatServices
 {
-    abstract class SatService
+    abstract partial class SatService
     {
         protected static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-
-        private String serviceName;
-
-        public SatService(String name)
-        {
-            serviceName = name;
-        }
 
         public abstract List<PelrizoPair> doConsultarSAT(string numberSession);
 

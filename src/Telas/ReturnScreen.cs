@@ -65,7 +65,7 @@ namespace ActivationSoftware.Telas
             List<string> log = null;
             // A null log means no quick-log section is shown. Extraction only runs when a code is
             // given and the config flag is on.
-            if (!string.IsNullOrEmpty(codAtivacao) && TooltipDescriptor.Instance.jsonConfig.ConsultaRapidaLog.UsarConsultaRapida) log = LogAnalyser.attemptLogExtraction(pelrizoPair, codAtivacao);
+            if (!string.IsNullOrEmpty(codAtivacao) && ConfigSingleton.Instance.jsonConfig.ConsultaRapidaLog.UsarConsultaRapida) log = LogAnalyser.attemptLogExtraction(pelrizoPair, codAtivacao);
             return new ReturnScreen(pelrizoPair, log);
         }
 
@@ -111,7 +111,7 @@ namespace ActivationSoftware.Telas
                 appendTitle("*");
                 appendTitle("* Log para consulta rápida *");
 
-                int numeroLinhas = TooltipDescriptor.Instance.jsonConfig.ConsultaRapidaLog.NumeroDeLinhas;
+                int numeroLinhas = ConfigSingleton.Instance.jsonConfig.ConsultaRapidaLog.NumeroDeLinhas;
                 // Example: configured 100 becomes 150; configured 300 stays 300.
                 numeroLinhas = (numeroLinhas < QUICK_LOG_MIN_LINES) ? QUICK_LOG_MIN_LINES : numeroLinhas;
                 quickLogContent = logContent.TakeLast(numeroLinhas).ToList();

@@ -1,6 +1,7 @@
 using ActivationSoftware.Components;
 using ActivationSoftware.Telas.Pages;
 using ActivationSoftware.Utils;
+using ActivationSoftware.SatServices;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -67,7 +68,7 @@ namespace ActivationSoftware.Telas {
 
         private void atualizarSAT(string codAtivacao) {
             FormPrincipal.setProcessingScreen(true, this.Controls);
-            List<PelrizoPair> result = SatDriverWrapper.atualizar(codAtivacao);
+            List<PelrizoPair> result = SatServiceLocator.getInstance().getService().atualizar(codAtivacao);
 
             // A null result ends quietly: the processing screen is cleared and no message is
             // shown.

@@ -2,6 +2,7 @@ using ActivationSoftware.Components;
 using ActivationSoftware.Properties;
 using ActivationSoftware.Telas.Pages;
 using ActivationSoftware.Utils;
+using ActivationSoftware.SatServices;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using log4net;
@@ -70,7 +71,7 @@ namespace ActivationSoftware.Telas
             // must be switched off on every exit path below.
             FormPrincipal.setProcessingScreen(true, this.Controls);
 
-            List<PelrizoPair> response = SatDriverWrapper.comunicarCertificadoICPBrasil(codAtivacao, certificado);
+            List<PelrizoPair> response = SatServiceLocator.getInstance().getService().comunicarCertificadoICPBrasil(codAtivacao, certificado);
 
             // A null reply ends the call with no message, but the processing screen still has to
             // be cleared.

@@ -108,7 +108,7 @@ namespace ActivationSoftware.Telas
         private SatService.LogExtractionType getLogExtractionType()
         {
             bool superLog = chkSuperLog.Checked;
-            return superLog ? SatService.LogExtractionType.COMPLETE : SatService.LogExtractionType.REGULAR;
+            return superLog ? SatService.LogExtractionType.LOGTYPE_SUPER : SatService.LogExtractionType.LOGTYPE_NORMAL;
 
         }
 

@@ -94,7 +94,7 @@ namespace ActivationSoftware.Utils
         /// <param name="tooltipKey">Key do Objeto a Ter o Tooltip Setado</param>
         internal static void setToolTip(ToolTip toolTip, Control control, string tooltipKey)
         {
-            RootObject json = ActivationSoftware.Utils.TooltipDescriptor.Instance.jsonConfig;
+            RootObject json = ActivationSoftware.Utils.ConfigSingleton.Instance.jsonConfig;
             string tip;
 
             // A missing key shows an empty tooltip instead of failing.

@@ -1,0 +1,7 @@
+namespace ActivationSoftware.Sessao
+{
+    interface NumberSessionChanged
+    {
+        void lastNumberSessionChanged(string newSession);
+    }
+}
