@@ -10,7 +10,7 @@ gcc -shared -fPIC -O2 -o build/libPelrizoSAT.so stubs/PelrizoSAT/pelrizosat.c
 pids=""
 if ! (exec 3<>/dev/tcp/127.0.0.1/1883) 2>/dev/null; then
     printf 'listener 1883 127.0.0.1\nallow_anonymous true\n' > build/mosquitto.conf
-    /usr/sbin/mosquitto -c build/mosquitto.conf & pids="$!"
+    /usr/sbin/mosquitto -c build/mosquitto.conf 2>build/mosquitto.log & pids="$!"
     sleep 1
 fi
 mono build/RemoteAgent.exe "${AGENT_NETWORK:-ASNetwork17}" "${AGENT_NAME:-SAT-REMOTO}" & pids="$pids $!"

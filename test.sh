@@ -12,7 +12,7 @@ cp "$out/libPelrizoSAT.so" build/agent/
 broker=""
 if ! (exec 3<>/dev/tcp/127.0.0.1/1883) 2>/dev/null; then
     printf 'listener 1883 127.0.0.1\nallow_anonymous true\n' > build/mosquitto.conf
-    /usr/sbin/mosquitto -c build/mosquitto.conf & broker=$!
+    /usr/sbin/mosquitto -c build/mosquitto.conf 2>build/mosquitto.log & broker=$!
     sleep 1
 fi
 trap '[ -z "$broker" ] || kill "$broker"' EXIT
