@@ -1,0 +1,71 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using ActivationSoftware.SatServices;
+using ActivationSoftware.Sessao;
+using ActivationSoftware.Telas;
+using ActivationSoftware.Utils;
+using Xunit;
+using static ActivationSoftware.Tests.TestHelpers;
+
+namespace ActivationSoftware.Tests
+{
+    public class MainWindowTests
+    {
+        [Fact]
+        public void MainWindowOpensWithItsMenusPagesAndFooter()
+        {
+            using (var form = new FormPrincipal())
+            {
+                var tabs = Field<TabControl>(form, "tabControl");
+                Assert.Equal(new[] { "Ativar SAT", "Associar Assinatura", "Comunicar Certificado" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
+                Assert.Equal(new[] { "Menu", "Configuração Remota", "Sistema de Retaguarda", "Ajuda" }, Field<MenuStrip>(form, "menuStrip").Items.Cast<ToolStripItem>().Select(i => i.Text));
+
+                Field<ToolStripMenuItem>(form, "consultaçãoToolStripMenuItem").PerformClick();
+                Assert.Contains("Consultar Sessão", tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
+                Assert.Contains(Field<StatusStrip>(form, "activationFooter").Items.Cast<ToolStripItem>(), i => i.Text == "Modo: Local");
+            }
+        }
+
+        [Fact]
+        public void FooterFollowsModeAndSessionsAndOpensTheSessionQuery()
+        {
+            var strip = new StatusStrip();
+            int clicks = 0;
+            var footer = new ActivationSoftwareFooter(strip, () => clicks++);
+            NumberSession.Instance().addListener(footer);
+            var mode = strip.Items[0];
+            var session = strip.Items[1];
+
+            Assert.Equal(Constants.ACTIVATIONSOFTWARE_GREEN, mode.BackColor);
+            ((RemoteServiceListener)footer).onRemoteServiceStart("Rede1");
+            Assert.Contains("Rede1", mode.Text);
+            Assert.Equal(Constants.ACTIVATIONSOFTWARE_YELLOW, mode.BackColor);
+            ((RemoteSATConnection)footer).onRemoteSATConnect("Rede1", "local", "SAT9");
+            Assert.Contains("SAT9", mode.Text);
+            Assert.StartsWith(Constants.TOOLTIP_SAT_OPERATION_MODE_REMOTE_TITLE, mode.ToolTipText);
+            ((RemoteServiceListener)footer).onRemoteServiceStop();
+            Assert.Equal("Modo: Local", mode.Text);
+
+            string number = Service.consultarSAT().Value("Número de Sessão");
+            Assert.Equal("Última Sessão: " + number, session.Text);
+            session.PerformClick();
+            Assert.Equal(1, clicks);
+        }
+
+        [Fact]
+        public void NetworkCheckReachesLoopbackAndTellsOpenFromClosedPorts()
+        {
+            Assert.Equal("Sucesso", TraceRoute.TracerouteList("127.0.0.1").Last().Value);
+
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int open = ((IPEndPoint)listener.LocalEndpoint).Port;
+            Assert.Equal("Sucesso", TraceRoute.makeRegisterOnAccess("127.0.0.1", open, ProtocolType.Tcp).Value);
+            listener.Stop();
+            Assert.Equal("Falha", TraceRoute.makeRegisterOnAccess("127.0.0.1", open, ProtocolType.Tcp).Value);
+        }
+    }
+}
