@@ -17,4 +17,4 @@ mono build/RemoteAgent.exe "${AGENT_NETWORK:-ASNetwork17}" "${AGENT_NAME:-SAT-RE
 trap 'kill $pids 2>/dev/null' EXIT
 
 cd build
-MONO_IOMAP=all mono ActivationSoftware.exe
+MONO_IOMAP=all MONO_WINFORMS_XIM_STYLE=disabled mono ActivationSoftware.exe

@@ -527,6 +527,7 @@ namespace ActivationSoftware
             ControlInvokeExtension.InvokeIfRequired(this, new MethodInvoker(() => {
                 // Replaces every visible tab with the two remote-operation pages. Index 0 is the
                 // broker page, index 1 the remote-mode page, matching the modoOperacao list order.
+                this.tabControl.SelectedIndex = -1;
                 this.tabControl.Controls.Clear();
                 foreach(CustomTabPageAdapter ctp in this.modoOperacao) { 
                     this.tabControl.Controls.Add(ctp);

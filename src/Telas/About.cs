@@ -20,8 +20,8 @@ namespace ActivationSoftware.Telas
 
         void postInit()
         {
-            lblNome.Text = "SAT - Software de Ativação (" + SoftwareInformation.SOFTWARE_NAME + ")";
-            lblVersao.Text = "Versão " + SoftwareInformation.SOFTWARE_VERSION;
+            lblNome.Text = "SAT - Software de Ativação";
+            lblVersao.Text = SoftwareInformation.SOFTWARE_NAME + " - Versão " + SoftwareInformation.SOFTWARE_VERSION;
         }
 
         private void InitializeComponent()

@@ -93,6 +93,9 @@ namespace ActivationSoftware.Telas
 
             // Clearing and re-adding makes the visible pages exactly this group. The page objects
             // remain in the dictionary and are reused on the next switch.
+            // No page selected while they are removed: under Mono, removing the page that holds
+            // the focus re-enters the TabControl and reads the stale selected index.
+            tabControl.SelectedIndex = -1;
             tabControl.Controls.Clear();
             tabControl.Controls.AddRange(menuItems[toolStrip].Tabs.ToArray());
 

@@ -65,7 +65,7 @@ static const char *reply(int session, const char *code, const char *message, con
     else if (!*extra) result[strlen(result) - 1] = '\0';
 
     snprintf(logText, sizeof logText, "Sessao %06d: %s - %s", session, code, message);
-    addLog(code[strlen(code) - 3] == '0' && code[strlen(code) - 2] == '0' && code[strlen(code) - 1] == '0' ? "info" : "erro", logText);
+    addLog(strcmp(code + strlen(code) - 3, "000") == 0 || strcmp(code, "04006") == 0 ? "info" : "erro", logText);
 
     if (sessionCount == MAX_SESSIONS) {
         free(sessions[0].reply);
