@@ -44,8 +44,24 @@ namespace uPLibrary.Networking.M2Mqtt
             host = brokerHostName;
             port = brokerPort;
             onConnect = (m, obj, rc) => { connAckCode = rc; IsConnected = rc == 0; connAck.Set(); };
-            onDisconnect = (m, obj, rc) => { bool was = IsConnected; IsConnected = false; if (was) ConnectionClosed?.Invoke(this, EventArgs.Empty); };
-            onMessage = (m, obj, msgPtr) => deliver(msgPtr);
+            onDisconnect = (m, obj, rc) => guard(() => { bool was = IsConnected; IsConnected = false; if (was) ConnectionClosed?.Invoke(this, EventArgs.Empty); });
+            onMessage = (m, obj, msgPtr) => guard(() => deliver(msgPtr));
+        }
+
+        /// <summary>
+        /// Runs a handler called from libmosquitto's thread: an exception must not cross back
+        /// into native code, where it would abort the process.
+        /// </summary>
+        private static void guard(System.Action handler)
+        {
+            try
+            {
+                handler();
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("M2Mqtt: " + e);
+            }
         }
 
         public byte Connect(string clientId, string username, string password, bool willRetain, byte willQosLevel, bool willFlag, string willTopic, string willMessage, bool cleanSession, ushort keepAlivePeriod)
