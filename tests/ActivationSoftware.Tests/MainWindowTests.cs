@@ -18,6 +18,7 @@ namespace ActivationSoftware.Tests
         public void MainWindowOpensWithItsMenusPagesAndFooter()
         {
             using (var form = new FormPrincipal())
+            try
             {
                 var tabs = Field<TabControl>(form, "tabControl");
                 Assert.Equal(new[] { "Ativar SAT", "Associar Assinatura", "Comunicar Certificado" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
@@ -26,6 +27,16 @@ namespace ActivationSoftware.Tests
                 Field<ToolStripMenuItem>(form, "consultaçãoToolStripMenuItem").PerformClick();
                 Assert.Contains("Consultar Sessão", tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
                 Assert.Contains(Field<StatusStrip>(form, "activationFooter").Items.Cast<ToolStripItem>(), i => i.Text == "Modo: Local");
+            }
+            finally
+            {
+                // The pages of a closed window would still hear the remote service of this process.
+                var mqtt = SatServiceLocator.getInstance().getMqttSatService();
+                var satPage = Field<TabPageSATRemoto>(form, "tabPageModoOperacao");
+                mqtt.removeConnectionListener(satPage);
+                mqtt.removeRemoteServiceListener(satPage);
+                mqtt.removeRemoteSATConnectionListener(satPage);
+                mqtt.removeRemoteServiceListener(Field<TabPageConfiguracaoBroker>(form, "tabPageConfiguracaoBroker"));
             }
         }
 
