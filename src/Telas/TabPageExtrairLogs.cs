@@ -63,7 +63,7 @@ namespace ActivationSoftware.Telas
         void extrairLogs(string codAtivacao)
         {
             FormPrincipal.setProcessingScreen(true, Controls);
-            // A checked box requests COMPLETE; unchecked requests REGULAR.
+            // A checked box requests LOGTYPE_SUPER; unchecked requests LOGTYPE_NORMAL.
             SatService.LogExtractionType type = getLogExtractionType();
             List<PelrizoPair> responseData = SatServiceLocator.getInstance().getService().extrairLogs(codAtivacao, type);
             if (responseData == null)
