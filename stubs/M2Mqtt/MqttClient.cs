@@ -10,7 +10,7 @@ using uPLibrary.Networking.M2Mqtt.Messages;
 
 namespace uPLibrary.Networking.M2Mqtt
 {
-    public enum MqttSslProtocols { None, SSLv3, TLSv1_0, TLSv1_1, TLSv1_2 }
+    public enum MqttSslProtocols { None }
 
     public class MqttClient
     {
@@ -138,7 +138,7 @@ namespace uPLibrary.Networking.M2Mqtt
             if (msg.payloadlen > 0)
                 Marshal.Copy(msg.payload, payload, 0, msg.payloadlen);
             string topic = Native.Utf8(msg.topic);
-            MqttMsgPublishReceived?.Invoke(this, new MqttMsgPublishEventArgs(topic, payload, false, (byte)msg.qos, msg.retain != 0));
+            MqttMsgPublishReceived?.Invoke(this, new MqttMsgPublishEventArgs(topic, payload));
         }
     }
 
@@ -204,17 +204,11 @@ namespace uPLibrary.Networking.M2Mqtt.Messages
     {
         public string Topic { get; private set; }
         public byte[] Message { get; private set; }
-        public bool DupFlag { get; private set; }
-        public byte QosLevel { get; private set; }
-        public bool Retain { get; private set; }
 
-        public MqttMsgPublishEventArgs(string topic, byte[] message, bool dupFlag, byte qosLevel, bool retain)
+        public MqttMsgPublishEventArgs(string topic, byte[] message)
         {
             Topic = topic;
             Message = message;
-            DupFlag = dupFlag;
-            QosLevel = qosLevel;
-            Retain = retain;
         }
     }
 }

@@ -203,8 +203,7 @@ namespace ActivationSoftware.SatServices.SatRemote
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://pririro.com.br/dataType/message")]
     public enum EnvironmentType
     {
-        test,
-        production
+        test
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
