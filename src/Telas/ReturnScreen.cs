@@ -81,6 +81,7 @@ namespace ActivationSoftware.Telas
         public static ReturnScreen returnScreenWithTextArea(List<PelrizoPair> pares, string title, string textAreaContent)
         {
             var me = new ReturnScreen();
+            me.pares = pares;
             me.InitializeComponent();
             me.fillTextbox(pares);
             me.appendTitle(title);

@@ -46,7 +46,7 @@ namespace ActivationSoftware.Telas
 
         void tbHost_TextChanged(object sender, System.EventArgs e)
         {
-            btConsultar.Enabled = tbHost.Text.Trim().Length > 0;
+            btConsultar.Enabled = System.Uri.CheckHostName(tbHost.Text.Trim()) != System.UriHostNameType.Unknown;
         }
 
         void btClear_Click(object sender, System.EventArgs e)

@@ -14,9 +14,21 @@ namespace ActivationSoftware.Utils
     {
         private const int LOG_FIELD = 5;
 
+        /// <summary>
+        /// The lines of the base64 log; a text that is not base64 (a "não conectado" answer) gives
+        /// its own lines.
+        /// </summary>
         public static List<string> getFormattedLog(string logField)
         {
-            string log = Encoding.UTF8.GetString(Convert.FromBase64String(logField.Trim()));
+            string log;
+            try
+            {
+                log = Encoding.UTF8.GetString(Convert.FromBase64String(logField.Trim()));
+            }
+            catch (FormatException)
+            {
+                log = logField;
+            }
             return log.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
         }
 

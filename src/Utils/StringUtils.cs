@@ -54,12 +54,12 @@ namespace ActivationSoftware.Utils
         }
 
         /// <summary>
-        /// "127.000.000.001" gives "127.0.0.1"; spaces of the mask are dropped, and a mask with no
-        /// digit ("   .   .   .") gives "".
+        /// "127.000.000.001" gives "127.0.0.1"; the mask's unfilled places (spaces, or the prompt
+        /// character under Mono) are dropped, and a mask with no digit ("   .   .   .") gives "".
         /// </summary>
         public static string IpWithoutLeftZero(string maskedIp)
         {
-            string ip = maskedIp.Replace(" ", "");
+            string ip = maskedIp.Replace(" ", "").Replace("_", "");
             if (ip.Trim('.').Length == 0)
                 return "";
             return string.Join(".", ip.Split('.').Select(octet => octet.Length == 0 ? octet : int.Parse(octet).ToString()));

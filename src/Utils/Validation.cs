@@ -48,7 +48,7 @@ namespace ActivationSoftware.Utils
 
         public static bool validateIPv4(string maskedIp)
         {
-            string[] octets = maskedIp.Replace(" ", "").Split('.');
+            string[] octets = maskedIp.Replace(" ", "").Replace("_", "").Split('.');
             return octets.Length == 4 && octets.All(o => o.Length > 0 && o.Length <= 3 && o.All(char.IsDigit) && int.Parse(o) <= 255);
         }
 

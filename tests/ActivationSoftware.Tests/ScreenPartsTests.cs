@@ -45,6 +45,10 @@ namespace ActivationSoftware.Tests
             Assert.False(Validation.validateIPv4("192.168.000.256"));
             Assert.False(Validation.validateIPv4("   .   .   ."));
             Assert.True(Validation.validateIPv4OrEmpty("   .   .   ."));
+            // Under Mono the mask's unfilled places read as its prompt character.
+            Assert.True(Validation.validateIPv4OrEmpty("___.___.___.___"));
+            Assert.False(Validation.validateIPv4OrEmpty("0__.___.___.___"));
+            Assert.True(Validation.validateIPv4OrEmpty("8__.8__.4__.4__"));
             Assert.Equal("127.0.0.1", StringUtils.IpWithoutLeftZero("127.000.000.001"));
             Assert.Equal("", StringUtils.IpWithoutLeftZero("   .   .   ."));
 
@@ -110,7 +114,9 @@ namespace ActivationSoftware.Tests
             string invalid = Path.GetTempFileName();
             File.WriteAllText(invalid, DataFilesTests.Cancelamento.Replace("<total/>", ""));
 
-            Assert.Contains("Arquivo válido", Texts(Validation.returnScreenXMLValidator(valid, xsd)));
+            var validScreen = Validation.returnScreenXMLValidator(valid, xsd);
+            Assert.Contains("Arquivo válido", Texts(validScreen));
+            Assert.Contains("Arquivo válido", (string)Call(validScreen, "getPairsAsString"));
             var texts = Texts(Validation.returnScreenXMLValidator(invalid, xsd)).ToList();
             Assert.Contains("Arquivo inválido", texts);
             Assert.Contains(texts, t => t.Contains("total"));
