@@ -136,7 +136,8 @@ namespace ActivationSoftware
                 pb.Cursor = Cursors.Help;
                 pb.Click += delegate
                 {
-                    tip.Show(tip.GetToolTip(pb), pb);
+                    // Mono hides a tip opened under the pointer at once; beside the icon it stays.
+                    tip.Show(tip.GetToolTip(pb), pb, pb.Width, pb.Height);
                 };
             }
 

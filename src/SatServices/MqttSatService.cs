@@ -65,7 +65,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Consultar_sat);
             msg = syncSend(msg, ts);
-            return process(msg, 4, ts.Seconds);
+            return process(msg, 4, (int)ts.TotalSeconds);
         }
 
         private List<PelrizoPair> process(PririroMessage pelrizoMessage, int command, int timeout)
@@ -96,7 +96,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Configurar_rede);
             msg = syncSend(msg, ts);
-            return process(msg, 8, ts.Seconds);
+            return process(msg, 8, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doTesteFimAFim(string numberSession, string codAtivacao, string dadosVenda)
@@ -105,7 +105,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Teste_fim_a_fim);
             msg = syncSend(msg, ts);
-            return process(msg, 5, ts.Seconds);
+            return process(msg, 5, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doTrocarCodigoDeAtivacao(string numberSession, string codAtivacao, string opcao, string novoCodigo, string confNovoCodigo, ActivationSoftware.SatServices.SatRemote.ChangeActivationCodeTypeGUI codeTypeGUI)
@@ -114,7 +114,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Trocar_codigo_ativacao);
             msg = syncSend(msg, ts);
-            return process(msg, 14, ts.Seconds);
+            return process(msg, 14, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doExtrairLogs(string numberSession, string codAtivacao)
@@ -123,7 +123,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Extrair_logs);
             msg = syncSend(msg, ts);
-            return process(msg, 11, ts.Seconds);
+            return process(msg, 11, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doConsultarStatusOperacional(string numberSession, string codAtivacao)
@@ -132,7 +132,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Consultar_status);
             msg = syncSend(msg, ts);
-            return process(msg, 6, ts.Seconds);
+            return process(msg, 6, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doDesbloquearSAT(string numberSession, string codAtivacao)
@@ -141,7 +141,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Desbloquear_sat);
             msg = syncSend(msg, ts);
-            return process(msg, 13, ts.Seconds);
+            return process(msg, 13, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doBloquearSAT(string numberSession, string codAtivacao)
@@ -150,7 +150,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Bloquear_sat);
             msg = syncSend(msg, ts);
-            return process(msg, 12, ts.Seconds);
+            return process(msg, 12, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doAtualizarSoftwareSAT(string numberSession, string codAtivacao)
@@ -159,7 +159,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Atualizar_sat);
             msg = syncSend(msg, ts);
-            return process(msg, 10, ts.Seconds);
+            return process(msg, 10, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doConsultarNumeroSessao(string numberSession, string codigoAtivacao, string cNumeroSessao)
@@ -168,7 +168,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Consultar_sessao);
             msg = syncSend(msg, ts);
-            return process(msg, 7, ts.Seconds);
+            return process(msg, 7, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doConsultarUltimaSessaoFiscal(string numberSession, string codigoAtivacao)
@@ -177,7 +177,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Consultar_sessao_fiscal);
             msg = syncSend(msg, ts);
-            return process(msg, 15, ts.Seconds);
+            return process(msg, 15, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doAssociarAssinatura(string numberSession, string codAtivacao, string cnpjValue, string assinaturaCnpj, ActivationSoftware.SatServices.SatRemote.AssociateCertificateGUI tipoCertificado)
@@ -186,7 +186,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Associar_assinatura);
             msg = syncSend(msg, ts);
-            return process(msg, 9, ts.Seconds);
+            return process(msg, 9, (int)ts.TotalSeconds);
 
         }
 
@@ -196,7 +196,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Ativacao);
             msg = syncSend(msg, ts);
-            return process(msg, 0, ts.Seconds); 
+            return process(msg, 0, (int)ts.TotalSeconds); 
         }
 
         public override List<PelrizoPair> doComunicarCertificadoICPBRASIL(string numberSession, string codAtivacao, string crt)
@@ -205,7 +205,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Icp_brasil);
             msg = syncSend(msg, ts);
-            return process(msg, 1, ts.Seconds);
+            return process(msg, 1, (int)ts.TotalSeconds);
         }
 
         void mqttClient_MqttMsgPublishReceived(object sender, uPLibrary.Networking.M2Mqtt.Messages.MqttMsgPublishEventArgs e)

@@ -6,14 +6,14 @@ namespace ActivationSoftware.SatServices
     class RemoteNotReady : RemoteService
     {
 
-        public static readonly List<PelrizoPair> notConfigured = new List<PelrizoPair>{
+        public static List<PelrizoPair> notConfigured { get { return new List<PelrizoPair>{
             new PelrizoPair("Modo de Operação", "REMOTO (S@T Não conectado)"),
             new PelrizoPair("Nome da Rede", SatRemote.MqttConnectionSettings.getInstance().networkName),
             new PelrizoPair("IP Servidor", SatRemote.MqttConnectionSettings.getInstance().brokerIP),
             new PelrizoPair("Porta Servidor", SatRemote.MqttConnectionSettings.getInstance().brokerPort),
             new PelrizoPair("",""),
             new PelrizoPair("Conecte ao S@T", "Configuração Remota -> Configurar")
-        };
+        }; } }
 
         public RemoteNotReady()
             : base("Remoto não Configurado")

@@ -119,9 +119,8 @@ namespace ActivationSoftware.Telas {
             // Connect is only recomputed while disconnected. Once connected, setGUIConnected owns
             // both buttons, so editing fields cannot re-enable Connect.
             if (!btnDisconnect.Enabled) {
-                // Text.Length is checked as well as Value, because the user can clear the box
-                // while Value still holds the last number.
-                this.btnConnect.Enabled = this.validBrokerIP.IsValid && this.nudPorta.Value > 0 && this.nudPorta.Text.Length > 0 && this.vldNetworkName.IsValid;
+                // The port comes from the text (an emptied box fails): Mono commits Value read here without the last keystroke.
+                this.btnConnect.Enabled = this.validBrokerIP.IsValid && int.TryParse(this.nudPorta.Text, out int porta) && porta > 0 && this.vldNetworkName.IsValid;
             }
         }
 

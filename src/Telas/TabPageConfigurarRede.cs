@@ -480,7 +480,8 @@ namespace ActivationSoftware.Telas
 
                 // The port must be above 0. The control itself allows 0 to 65536 and starts at
                 // 3128.
-                isProxyConfigValid = validIPProxy.IsValid && (this.nudPorta.Value > 0) && senhaUsuarioOK;
+                // The port comes from the text (an emptied box fails): Mono commits Value read here without the last keystroke.
+                isProxyConfigValid = validIPProxy.IsValid && int.TryParse(this.nudPorta.Text, out int porta) && (porta > 0) && senhaUsuarioOK;
             }
 
             updateConfigButtonEnable();

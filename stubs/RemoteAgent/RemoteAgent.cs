@@ -31,7 +31,7 @@ static class RemoteAgent
         string statusTopic = PREFIX + "status/" + network + "/Jeremias/" + localName;
         client = new MqttClient(host, port, false, null, null, MqttSslProtocols.None);
         client.MqttMsgPublishReceived += onMessage;
-        client.Connect("Jeremias-" + localName, null, null, true, MqttMsgBase.QOS_LEVEL_AT_LEAST_ONCE, true, statusTopic, "IAmDead", true, 10);
+        client.Connect("Jeremias-" + network + "-" + localName, null, null, true, MqttMsgBase.QOS_LEVEL_AT_LEAST_ONCE, true, statusTopic, "IAmDead", true, 10);
         client.Subscribe(new[] { PREFIX + "commands/" + network + "/ActivationSoftware/" + localName + "/+" }, new[] { MqttMsgBase.QOS_LEVEL_AT_LEAST_ONCE });
         client.Publish(statusTopic, Encoding.UTF8.GetBytes("IAmAlive"), MqttMsgBase.QOS_LEVEL_AT_LEAST_ONCE, true);
         Console.WriteLine("Agente " + localName + " na rede " + network + " (" + host + ":" + port + ")");

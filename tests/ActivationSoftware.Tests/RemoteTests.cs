@@ -61,7 +61,13 @@ namespace ActivationSoftware.Tests
             while (clients.connected.TryTake(out announced, TimeSpan.FromSeconds(15)) && announced != AGENT) { }
             Assert.Equal(AGENT, announced);
 
-            Assert.Same(RemoteNotReady.notConfigured, locator.getService().consultarSAT());
+            string network = settings.networkName;
+            Assert.Equal(network, locator.getService().consultarSAT().Value("Nome da Rede"));
+            settings.networkName = "NoSuchNet";
+            Assert.Equal("NoSuchNet", locator.getService().consultarSAT().Value("Nome da Rede"));
+            settings.networkName = network;
+            var notConnectedLog = locator.getService().extrairLogs("00000000", SatService.LogExtractionType.LOGTYPE_SUPER);
+            Assert.Equal(new[] { "Configuração Remota -> Configurar" }, LogAnalyser.getFormattedLog(notConnectedLog[5].Value));
 
             settings.targetLocalName = AGENT;
             locator.getMqttSatService().connectToSat(settings.localName, AGENT);
