@@ -486,7 +486,12 @@ namespace ActivationSoftware
 
         private void sRGSATToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://satsp.fazenda.sp.gov.br/COMSAT");
+            var url = "https://satsp.fazenda.sp.gov.br/COMSAT";
+            // Mono's Process.Start(url) finds no program for a URL on Unix; xdg-open opens it there.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", url);
+            else
+                System.Diagnostics.Process.Start(url);
         }
 
         private void FormPrincipal_KeyPress(object sender, KeyPressEventArgs e)

@@ -185,6 +185,8 @@ namespace ActivationSoftware.Telas
             var rowStyle = new RowStyle(SizeType.Absolute);
             rowStyle.Height = 20;
             tablePanel.RowStyles.Add(rowStyle);
+            // Mono's TableLayoutPanel computes no scroll area for AutoScroll; the rows give it.
+            tablePanel.AutoScrollMinSize = new System.Drawing.Size(0, tablePanel.RowCount * 20);
 
             return rowNumber;
         }
@@ -280,6 +282,17 @@ namespace ActivationSoftware.Telas
             return false;
         }
         #endregion
+
+        public new DialogResult ShowDialog()
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Unix || FormPrincipal.Instance == null)
+                return base.ShowDialog();
+
+            // Mono hangs scrolling a dialog that a worker thread runs (the X events go to the UI thread); the UI thread runs it.
+            var result = DialogResult.None;
+            FormPrincipal.Instance.InvokeIfRequired(() => result = base.ShowDialog());
+            return result;
+        }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {

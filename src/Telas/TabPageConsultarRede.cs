@@ -46,7 +46,9 @@ namespace ActivationSoftware.Telas
 
         void tbHost_TextChanged(object sender, System.EventArgs e)
         {
-            btConsultar.Enabled = System.Uri.CheckHostName(tbHost.Text.Trim()) != System.UriHostNameType.Unknown;
+            var hostType = System.Uri.CheckHostName(tbHost.Text.Trim());
+            // The page's probes (ping, trace route, sockets) are IPv4 only.
+            btConsultar.Enabled = hostType == System.UriHostNameType.Dns || hostType == System.UriHostNameType.IPv4;
         }
 
         void btClear_Click(object sender, System.EventArgs e)
