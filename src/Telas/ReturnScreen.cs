@@ -285,7 +285,7 @@ namespace ActivationSoftware.Telas
 
         public new DialogResult ShowDialog()
         {
-            if (Environment.OSVersion.Platform != PlatformID.Unix || FormPrincipal.Instance == null)
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
                 return base.ShowDialog();
 
             // Mono hangs scrolling a dialog that a worker thread runs (the X events go to the UI thread); the UI thread runs it.
