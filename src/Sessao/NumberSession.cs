@@ -40,6 +40,10 @@ namespace ActivationSoftware.Sessao {
         // A Final Supper Log Session Controller
         private SuperLogSessionController superLogSessionController;
 
+        // One generator for the whole history: seeding a new one from the clock's millisecond
+        // gives only 1000 numbers and repeats one within the same millisecond.
+        private readonly Random random = new Random();
+
         private NumberSession() {
             // Supper Log Session
             superLogSessionController = new SuperLogSessionController();
@@ -84,7 +88,6 @@ namespace ActivationSoftware.Sessao {
         /// Gera o NS (Number Session) baseado no horario atual
         /// </summary>
         public String generateNumberSession(String name) {
-            Random random = new Random(DateTime.Now.Millisecond);
             // Yields 0 to 999998, padded to six digits; for example, 4217 becomes "004217".
             string numberSession = random.Next(999999).ToString();
             numberSession = Put0Left(numberSession);
@@ -114,7 +117,7 @@ namespace ActivationSoftware.Sessao {
             String timestamp = generateTimestamp();
             // Super-log numbers cycle through the day's fixed list, so a number already in the
             // history makes the method move on to the next one.
-            String numberSession = superLogSessionController.getNext();
+            String numberSession = Put0Left(superLogSessionController.getNext());
 
             // Se ele estiver na lista, gerar devolta
             if (find(numberSession))

@@ -138,6 +138,7 @@ namespace ActivationSoftware.Utils
 
             if (vector.Count() == 6)
             {
+                Lista.Clear();
                 Lista.Add(new PelrizoPair("Número de Sessão: ", vector[0]));
                 Lista.Add(new PelrizoPair("Código de Retorno: ", vector[1]));
                 Lista.Add(new PelrizoPair("Código de Erro: ", vector[2]));
@@ -148,6 +149,7 @@ namespace ActivationSoftware.Utils
 
             if (vector.Count() == 12)
             {
+                Lista.Clear();
                 Lista.Add(new PelrizoPair("Número de Sessão: ", vector[0]));
                 Lista.Add(new PelrizoPair("Código de Retorno: ", vector[1]));
                 Lista.Add(new PelrizoPair("Código de Erro: ", vector[2]));
@@ -335,7 +337,7 @@ namespace ActivationSoftware.Utils
             }
             else if (vector.Length < 5) {
                 int index = 0;
-                while (index + 2 < vector.Count()) {
+                while (index + 1 < vector.Count()) {
                     Lista.Add(new PelrizoPair(vector.ElementAt(index++), vector.ElementAt(index++)));
                 }
             }     

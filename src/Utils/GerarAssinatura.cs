@@ -119,13 +119,14 @@ namespace ActivationSoftware.Utils
         /// </summary>
         public bool SignFile(string inputString, int index, string type, ref string hash, ref string signature, ref string base64)
         {
-            X509Certificate2 cert = certificates[index];
+            X509Certificate2 cert;
 
             byte[] dataBytes;
             RSACryptoServiceProvider Key;
 
             try
             {
+                cert = certificates[index];
                 dataBytes = StrToByteArray(inputString);
 
                 ////  Helpful When Using HSM A3

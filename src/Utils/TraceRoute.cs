@@ -44,8 +44,8 @@ namespace ActivationSoftware.Utils
         }
         /// <summary>
         /// Recursive. TtlExpired records that hop and retries with ttl + 1, while TimedOut retries
-        /// without recording. Success, or any other status, ends the chain. Each attempt waits up
-        /// to 10 s, and hops come out nearest first.
+        /// without recording, up to TTL 30. Success, or any other status, ends the chain. Each
+        /// attempt waits up to 10 s, and hops come out nearest first.
         /// </summary>
         private static List<PelrizoPair> GetTraceRoute(string hostNameOrAddress, int ttl)
         {
@@ -58,11 +58,12 @@ namespace ActivationSoftware.Utils
 
             PingReply pingReplyReply = null;
             pingReplyReply = ping.Send(hostNameOrAddress, timeout, buffer, pingOptions);
+            ping.Dispose();
 
             List<PelrizoPair> route = new List<PelrizoPair>();
             if (pingReplyReply.Status == IPStatus.Success)
                 route.Add(new PelrizoPair(pingReplyReply.Address.ToString(), pingReplyReply.Status.ToString()));
-            else if (pingReplyReply.Status == IPStatus.TtlExpired || pingReplyReply.Status == IPStatus.TimedOut)
+            else if ((pingReplyReply.Status == IPStatus.TtlExpired || pingReplyReply.Status == IPStatus.TimedOut) && ttl < 30)
             {
                 if (pingReplyReply.Status == IPStatus.TtlExpired) // Preciso re-enviar um pacote, se a resposta for TTlExpired
                     route.Add(new PelrizoPair(pingReplyReply.Address.ToString(), pingReplyReply.Status.ToString()));
@@ -102,9 +103,9 @@ namespace ActivationSoftware.Utils
 
         private static bool probeUsingSocket(string ipAddressOrHostName, int port, ProtocolType protocol)
         {
+            Socket socket = null;
             try
             {
-                Socket socket = null;
                 if (protocol == ProtocolType.Udp)
                 {
                     socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
@@ -130,6 +131,10 @@ namespace ActivationSoftware.Utils
             {
                 log.Warn("Protocolo inválido: " + ex.Message);
                 return false;
+            } finally
+            {
+                if (socket != null)
+                    socket.Close();
             }
             
 
@@ -155,8 +160,8 @@ namespace ActivationSoftware.Utils
             string webSite = portPrefix + ipAddressOrHostName;
             HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(webSite);
 
-            // cachedProxy, when set, replaces the default proxy, and its credentials are also sent
-            // to the target.
+            // cachedProxy, when set, replaces the default proxy; its credentials go to the proxy
+            // only.
             if (webRequest.Proxy != null)
                 webRequest.Proxy.Credentials = null;
 
@@ -164,7 +169,6 @@ namespace ActivationSoftware.Utils
             if (cachedProxy != null)
             {
                 webRequest.Proxy = cachedProxy;
-                webRequest.Credentials = cachedProxy.Credentials;
             }
 
             webRequest.Timeout = 10000;
@@ -193,11 +197,12 @@ namespace ActivationSoftware.Utils
         /// </summary>
         public static List<PelrizoPair> TracerouteList(string ipAddressOrHostName)
         {
+            Socket socket = null;
             try
             {
                 // UDP Connect to port 123 only resolves the name and sets a peer. Failures here
                 // are logged and the trace continues.
-                Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 
                 socket.Blocking = false;
                 socket.Connect(ipAddressOrHostName, 123);
@@ -208,6 +213,11 @@ namespace ActivationSoftware.Utils
             catch (Exception ex)
             {
                 log.Warn("Erro ao realizar TraceRoute: " + ex.Message);
+            }
+            finally
+            {
+                if (socket != null)
+                    socket.Close();
             }
 
             List<PelrizoPair> traceList = new List<PelrizoPair>();

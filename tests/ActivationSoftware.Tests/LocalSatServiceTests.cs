@@ -48,6 +48,8 @@ namespace ActivationSoftware.Tests
         public void AssociarAtualizarAndConsultarSatAnswer()
         {
             Assert.Equal("13000", Service.associarAssinatura(CODE, "16716114000172" + CNPJ, "c2lnbg==", AssociateCertificateGUI.AssinaturaBase64).Value("Código de Retorno"));
+            string hash = "", signature = "", base64 = "";
+            Assert.False(new GerarAssinatura().SignFile("16716114000172" + CNPJ, -1, "A1", ref hash, ref signature, ref base64));
             Assert.Equal("14000", Service.atualizar(CODE).Value("Código de Retorno"));
             Assert.Equal("08000", Service.consultarSAT().Value("Código de Retorno"));
         }
@@ -121,7 +123,8 @@ namespace ActivationSoftware.Tests
             Assert.Equal("Timeout da comunicação com a serial", CommandsUtils.montarRetorno(Constants.COMANDO_CONSULTAR_SAT, new[] { "" })[0].Key);
             var two = CommandsUtils.montarRetorno(Constants.COMANDO_CONSULTAR_SAT, new[] { "Erro", "DLL" });
             Assert.Equal("Erro", two.Single().Key);
-            Assert.Single(CommandsUtils.montarRetorno(Constants.COMANDO_CONSULTAR_SAT, new[] { "a", "b", "c", "d" }));
+            Assert.Equal(2, CommandsUtils.montarRetorno(Constants.COMANDO_CONSULTAR_SAT, new[] { "a", "b", "c", "d" }).Count);
+            Assert.Equal(6, CommandsUtils.montarRetorno(Constants.COMANDO_CANCELAR_VENDA, "1|07000|ok|||".Split('|')).Count);
             Assert.Equal(5, CommandsUtils.montarRetorno(Constants.COMANDO_ATIVAR, "1|04000|ok||".Split('|')).Count);
             Assert.Null(CommandsUtils.montarRetorno(99, new[] { "x" }));
 
@@ -152,6 +155,12 @@ namespace ActivationSoftware.Tests
             Assert.True(SuperLogSessionController.isSuperLogSession("120524", 14));
             Assert.False(SuperLogSessionController.isSuperLogSession("120534", 14));
             Assert.Contains(File.ReadAllLines(FileUtils.getPathInAppdataDirectory("list.nsf").Replace('\\', '/')), line => line.StartsWith(super + ";"));
+
+            // Drawn one after another, so many fall within the same millisecond.
+            var drawn = new HashSet<string>();
+            for (int i = 0; i < 2000; i++)
+                drawn.Add(NumberSession.Instance().generateNumberSession("Teste"));
+            Assert.True(drawn.Count > 1000);
         }
 
         [Fact]

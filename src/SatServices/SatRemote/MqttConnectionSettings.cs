@@ -109,9 +109,9 @@ namespace ActivationSoftware.SatServices.SatRemote
             }
             catch (Exception ex)
             {
-                // Any other exception leaves mqttSettings null, so callers of getInstance can
-                // receive null.
-                if (ex is FileNotFoundException || ex is SerializationException || ex is JsonException)
+                // A file that cannot be opened or read (missing file or folder, denied, locked) or
+                // parsed gives the defaults. Any other exception leaves mqttSettings null.
+                if (ex is IOException || ex is UnauthorizedAccessException || ex is SerializationException || ex is JsonException)
                 {
                     mqttSettings = new MqttConnectionSettings();
                 }

@@ -21,6 +21,10 @@ namespace ActivationSoftware.SatServices.SatRemote
 
         public PririroMessage syncSend(PririroMessage message, TimeSpan timeSpan)
         {
+            // A reply left queued by an earlier request (delivered twice, or just after its wait
+            // ended) is dropped, so it is not taken as the answer to this one.
+            while (syncQ.Take(TimeSpan.Zero) != null) { }
+
             // Only one acceptor is held at a time, so concurrent syncSend calls on the same
             // instance would replace each other's matcher.
             acceptor = (mm) =>
@@ -31,8 +35,7 @@ namespace ActivationSoftware.SatServices.SatRemote
             publish(message);
             PririroMessage ret = syncQ.Take(timeSpan);
 
-            // Cleared under the lock so that a late reply arriving after the wait is not queued
-            // for the next call.
+            // Cleared under the lock so that a reply arriving after this point is not queued.
             lock(acceptorLockObj)
             {
                 acceptor = null;
