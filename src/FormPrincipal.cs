@@ -171,10 +171,10 @@ namespace ActivationSoftware
             }
             catch (Exception e)
             {
-                // Only a missing file or rejected/unreadable content resets the state to a new
-                // FormState. Any other exception is swallowed and leaves formState as it already
-                // was.
-                if (e is FileNotFoundException || e is SerializationException)
+                // A file that cannot be opened (missing file or folder, denied, locked), rejected or
+                // unreadable content, or another root type resets the state to a new FormState.
+                // Any other exception is swallowed and leaves formState as it already was.
+                if (e is IOException || e is UnauthorizedAccessException || e is SerializationException || e is InvalidCastException)
                 {
                     formState = new FormState();
                 }

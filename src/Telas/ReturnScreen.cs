@@ -226,9 +226,9 @@ namespace ActivationSoftware.Telas
             {
                 File.WriteAllText(sfdReturn.FileName, getPairsAsString());
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Nothing to do
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -245,7 +245,7 @@ namespace ActivationSoftware.Telas
             else
             {
 				string result =  pairList.ToArray()[0].Value;
-				StringUtils.convertToUtf8(result);
+				result = StringUtils.convertToUtf8(result);
                 MessageBox.Show(result);
             }
 
@@ -495,7 +495,7 @@ namespace ActivationSoftware.Telas
                     _width = _newWidth;
                 }
             }
-
+            g.Dispose();
 
             return _width;
         }

@@ -113,7 +113,9 @@ namespace ActivationSoftware.Telas
             string strCUF = HashTableIbge.getValue(comboUF);
             int intCUF = Convert.ToInt32(strCUF);
 
-            ActivationCertificateTypeGUI certType = getCodeTypeGUI();
+            // From the choice captured on the UI thread: ACSAT, ICPBRASIL and RENOVACAO (1 to 3)
+            // follow the order of ActivationCertificateTypeGUI.
+            ActivationCertificateTypeGUI certType = (ActivationCertificateTypeGUI)(tpCert - 1);
 
             List<PelrizoPair> retorno = SatServiceLocator.getInstance().getService().ativarSat(tpCert, codAtivacao, cnpj, intCUF, certType);
 
@@ -129,7 +131,7 @@ namespace ActivationSoftware.Telas
             if (retorno.Count < 4)
             {
                 string val = retorno.ToArray()[0].Value;
-                StringUtils.convertToUtf8(val);
+                val = StringUtils.convertToUtf8(val);
 
                 MessageBox.Show(val);
             }

@@ -58,7 +58,9 @@ namespace ActivationSoftware.Telas {
             atualizarSatScreen.StartPosition = FormStartPosition.CenterParent;
 
             // Cancelling the confirmation dialog starts nothing.
-            if (atualizarSatScreen.ShowDialog() != DialogResult.OK) {
+            DialogResult confirmacao = atualizarSatScreen.ShowDialog();
+            atualizarSatScreen.Dispose();
+            if (confirmacao != DialogResult.OK) {
                 return;
             }
 
@@ -87,7 +89,7 @@ namespace ActivationSoftware.Telas {
                 string message = result.ToArray()[0].Value;
                 string text = StringUtils.convertToUtf8(message);
 
-                MessageBox.Show(message);
+                MessageBox.Show(text);
             }
 
             FormPrincipal.setProcessingScreen(false, this.Controls);

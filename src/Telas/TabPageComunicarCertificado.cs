@@ -87,7 +87,7 @@ namespace ActivationSoftware.Telas
             {
                 string response_comunicarCertificado = response.ToArray()[0].Value;                
                 string response_respostaIDK = convertToUtf8(response_comunicarCertificado);
-                MessageBox.Show(response_comunicarCertificado);
+                MessageBox.Show(response_respostaIDK);
             }
             else
             {

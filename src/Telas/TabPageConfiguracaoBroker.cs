@@ -334,7 +334,7 @@ namespace ActivationSoftware.Telas {
             this.nudPorta.AutoSize = true;
             this.nudPorta.Location = new System.Drawing.Point(21, 147);
             this.nudPorta.Maximum = new decimal(new int[] {
-            65536,
+            65535,
             0,
             0,
             0});

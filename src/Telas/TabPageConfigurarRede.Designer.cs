@@ -414,7 +414,7 @@ namespace ActivationSoftware.Telas
             this.nudPorta.AutoSize = true;
             this.nudPorta.Location = new System.Drawing.Point(14, 60);
             this.nudPorta.Maximum = new decimal(new int[] {
-            65536,
+            65535,
             0,
             0,
             0});

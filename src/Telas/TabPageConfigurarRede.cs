@@ -259,10 +259,11 @@ namespace ActivationSoftware.Telas
         private void ofd_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
             OpenFileDialog ofd = sender as OpenFileDialog;
+            StreamReader reader = null;
             try
             {
                 //Prepara o xml para leitura
-                StreamReader reader = File.OpenText(ofd.FileName);
+                reader = File.OpenText(ofd.FileName);
 
                 //Cria serializador 
                 XmlSerializer serializador = new XmlSerializer(
@@ -279,6 +280,11 @@ namespace ActivationSoftware.Telas
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
             }
         }
 
@@ -302,7 +308,7 @@ namespace ActivationSoftware.Telas
             this.cbTipoProxy.SelectedIndex = configBean.CbTipoProxyIndex;
             this.validIPProxy.MaskedTextBox.Text = configBean.ValidProxyIPText;
             // ValidPortText comes from the port value's ToString. A non-integer throws
-            // FormatException, and a value outside 0 to 65536 throws ArgumentOutOfRangeException;
+            // FormatException, and a value outside 0 to 65535 throws ArgumentOutOfRangeException;
             // both are caught by ofd_FileOk.
             this.nudPorta.Value = int.Parse(configBean.ValidPortText);
             this.tbUserProxy.Text = configBean.TbUserProxyText;
@@ -478,7 +484,7 @@ namespace ActivationSoftware.Telas
                 //Verifica se ambos estao preenchidos ou ambos vazios
                 bool senhaUsuarioOK = ((this.tbUserProxy.TextLength > 0) == (this.tbSenhaProxy.TextLength > 0));
 
-                // The port must be above 0. The control itself allows 0 to 65536 and starts at
+                // The port must be above 0. The control itself allows 0 to 65535 and starts at
                 // 3128.
                 // The port comes from the text (an emptied box fails): Mono commits Value read here without the last keystroke.
                 isProxyConfigValid = validIPProxy.IsValid && int.TryParse(this.nudPorta.Text, out int porta) && (porta > 0) && senhaUsuarioOK;

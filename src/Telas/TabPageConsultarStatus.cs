@@ -113,7 +113,7 @@ namespace ActivationSoftware.Telas
             {
                 // Only result
                 string resultado = pares.ToArray()[0].Value;
-                StringUtils.convertToUtf8(resultado);
+                resultado = StringUtils.convertToUtf8(resultado);
                 MessageBox.Show(resultado);
             }
 

@@ -93,7 +93,7 @@ namespace ActivationSoftware.Telas
             else
             {
                 string body = responseData.ToArray()[0].Value;
-                body.convertToUtf8();
+                body = body.convertToUtf8();
                 MessageBox.Show(body);
             }
             FormPrincipal.setProcessingScreen(false, Controls);

@@ -181,8 +181,6 @@ namespace ActivationSoftware.Telas {
         }
 
         void MqttNewClientConnection.onNewClientDisconnect(RemoteService.ClientType clientType, string localName) {
-            NetworkConnectedLocalNames.Remove(localName);
-
             MqttSatService mqttService = SatServiceLocator.getInstance().getMqttSatService();
             // If the device that left is the one this instance is connected to, the form drops
             // back to server-connected.
@@ -191,6 +189,7 @@ namespace ActivationSoftware.Telas {
             }
 
             cbAvailableSATs.BeginInvoke(new MethodInvoker(() => {
+                NetworkConnectedLocalNames.Remove(localName);
                 if (clientType == RemoteService.ClientType.Jeremias) updateComboBox(false, localName);
                 if ("" == cbAvailableSATs.Text) cbAvailableSATs.SelectedIndex = 0;
                 updateButtonConnectState();

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ActivationSoftware.Components;
@@ -200,9 +201,10 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-                var mensagemRetorno = retorno.ToArray()[0].Value;
+                // Reached only by an empty reply, which has no first value to show.
+                var mensagemRetorno = retorno.Select(p => p.Value).FirstOrDefault();
                 var mensagemRetornoConvertida = StringUtils.convertToUtf8(mensagemRetorno);
-                MessageBox.Show(mensagemRetorno);
+                MessageBox.Show(mensagemRetornoConvertida);
             }
 
             FormPrincipal.setProcessingScreen(false, Controls);

@@ -117,7 +117,7 @@ namespace ActivationSoftware.Telas
         {
             // The processing screen is switched off again on every return path below.
             FormPrincipal.setProcessingScreen(true, Controls);
-            ChangeActivationCodeTypeGUI guiOption = (rbEmergencia.Checked) ? ChangeActivationCodeTypeGUI.Emergency : ChangeActivationCodeTypeGUI.Activation;
+            ChangeActivationCodeTypeGUI guiOption = (opcao == "2") ? ChangeActivationCodeTypeGUI.Emergency : ChangeActivationCodeTypeGUI.Activation;
             List<PelrizoPair> resposta = SatServiceLocator.getInstance().getService().trocarCodigoAtivacao(codAtivacao, opcao, novoCodigo, confNovoCodigo, guiOption);
             if (resposta == null)
             {
@@ -134,7 +134,7 @@ namespace ActivationSoftware.Telas
             else
             {
                 string msg = resposta.ToArray()[0].Value;
-                StringUtils.convertToUtf8(msg);
+                msg = StringUtils.convertToUtf8(msg);
                 MessageBox.Show(msg);
             }
             FormPrincipal.setProcessingScreen(false, Controls);

@@ -71,6 +71,7 @@ namespace ActivationSoftware.Telas
             ReturnScreen returnScreen = Validation.returnScreenXMLValidator(targetFile, xsdString);
             returnScreen.Title = "Resultado da Validação";
             returnScreen.ShowDialog();
+            returnScreen.Dispose();
             FormPrincipal.setProcessingScreen(false, Controls);
         }
 
@@ -82,6 +83,7 @@ namespace ActivationSoftware.Telas
             openDialog.FileOk += ofd_FileOk;
 
             openDialog.ShowDialog();
+            openDialog.Dispose();
         }
 
         public void ofd_FileOk(object sender, CancelEventArgs e)

@@ -69,6 +69,7 @@ namespace ActivationSoftware.Telas
             ReturnScreen returnScreen = Validation.returnScreenXMLValidator(targetFile, xsdString);
             returnScreen.Title = "Resultado da Validação";
             returnScreen.ShowDialog();
+            returnScreen.Dispose();
             FormPrincipal.setProcessingScreen(false, Controls);
         }
 
@@ -80,6 +81,7 @@ namespace ActivationSoftware.Telas
             openDialog.FileOk += ofd_FileOk;
 
             openDialog.ShowDialog();
+            openDialog.Dispose();
         }
 
         public void ofd_FileOk(object sender, CancelEventArgs e)

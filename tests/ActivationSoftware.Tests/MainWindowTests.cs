@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using ActivationSoftware.SatServices;
 using ActivationSoftware.Sessao;
@@ -17,6 +19,9 @@ namespace ActivationSoftware.Tests
         [Fact]
         public void MainWindowOpensWithItsMenusPagesAndFooter()
         {
+            // A cached state of another type starts the pages from an empty state.
+            using (var file = File.Create(FileUtils.getPathInAppdataDirectory("form.ser").Replace('\\', '/')))
+                new BinaryFormatter().Serialize(file, "estado");
             using (var form = new FormPrincipal())
             try
             {
