@@ -154,16 +154,6 @@ namespace ActivationSoftware.Telas
             FormPrincipal.disableProgressBar(Controls);
         }
 
-        private ActivationCertificateTypeGUI getCodeTypeGUI()
-        {
-            if (rbAcSat.Checked)
-                return ActivationCertificateTypeGUI.ACSAT;
-            else if (rbIcpBrasil.Checked)
-                return ActivationCertificateTypeGUI.ICPBRASIL;
-            else
-                return ActivationCertificateTypeGUI.RenovarCertificado;
-        }
-
         /// <summary>
         /// Clears the inputs
         /// </summary>
