@@ -19,7 +19,7 @@ namespace ActivationSoftware.SatServices
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
-        private const uint ERROR_TIMEOUT_CODE = 9321;
+        private const uint ERROR_TIMEOUT_CODE = Constants.PRIRIRO_MESSAGE_TIMEOUT_CODE;
 
         private Dictionary<uint, Func<PririroMessage, List<PelrizoPair>>> processMap;
         private MqttClient mqttClient;
@@ -29,7 +29,7 @@ namespace ActivationSoftware.SatServices
             : base("REMOTO")
         {
             processMap = new Dictionary<uint, Func<PririroMessage, List<PelrizoPair>>>();
-            processMap.Add(9988, handleDllNaoEncontrada);
+            processMap.Add(MqttConstants.STATUS_CODE_DLL_NAO_ENCONTRADA, handleDllNaoEncontrada);
             connectionListeners = new List<MqttNewClientConnection>();
         }
 
@@ -65,27 +65,27 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Consultar_sat);
             msg = syncSend(msg, ts);
-            return process(msg, 4, (int)ts.TotalSeconds);
+            return process(msg, Constants.COMANDO_CONSULTAR_SAT, (int)ts.TotalSeconds);
         }
 
-        private List<PelrizoPair> process(PririroMessage pelrizoMessage, int command, int timeout)
+        private List<PelrizoPair> process(PririroMessage pririroMessage, int command, int timeout)
         {
-            if (ERROR_TIMEOUT_CODE == (pelrizoMessage.action.Item as ResponseMessage).statusCode)
+            if (ERROR_TIMEOUT_CODE == (pririroMessage.action.Item as ResponseMessage).statusCode)
             {
                 return new List<PelrizoPair> { new PelrizoPair("Modo de Operação", "REMOTO"),
                                             new PelrizoPair("Tempo de Espera Expirado", "Nenhum retorno do S@T Remoto"),
                                             new PelrizoPair("Valor do Timeout", timeout + " segundos"),
-                                            new PelrizoPair("Nome da Rede", pelrizoMessage.emitter.networkName),
-                                            new PelrizoPair("Nome Local", pelrizoMessage.emitter.localName),
-                                            new PelrizoPair("ID Mensagem", pelrizoMessage.action.messageID)};
+                                            new PelrizoPair("Nome da Rede", pririroMessage.emitter.networkName),
+                                            new PelrizoPair("Nome Local", pririroMessage.emitter.localName),
+                                            new PelrizoPair("ID Mensagem", pririroMessage.action.messageID)};
 
             }else{
-                ResponseMessage rm = (ResponseMessage)pelrizoMessage.action.Item;
+                ResponseMessage rm = (ResponseMessage)pririroMessage.action.Item;
                 Func<PririroMessage, List<PelrizoPair>> func;
                 if (!processMap.TryGetValue(rm.statusCode, out func))
                     return CommandsUtils.montarRetorno(command, rm.parameter);
                 else
-                    return func(pelrizoMessage);
+                    return func(pririroMessage);
             }
         }
 
@@ -96,7 +96,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Configurar_rede);
             msg = syncSend(msg, ts);
-            return process(msg, 8, (int)ts.TotalSeconds);
+            return process(msg, Constants.COMANDO_CONFIGURAR_REDE, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doTesteFimAFim(string numberSession, string codAtivacao, string dadosVenda)
@@ -105,7 +105,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Teste_fim_a_fim);
             msg = syncSend(msg, ts);
-            return process(msg, 5, (int)ts.TotalSeconds);
+            return process(msg, Constants.COMANDO_TESTE_FIM_FIM, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doTrocarCodigoDeAtivacao(string numberSession, string codAtivacao, string opcao, string novoCodigo, string confNovoCodigo, ActivationSoftware.SatServices.SatRemote.ChangeActivationCodeTypeGUI codeTypeGUI)
@@ -114,7 +114,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Trocar_codigo_ativacao);
             msg = syncSend(msg, ts);
-            return process(msg, 14, (int)ts.TotalSeconds);
+            return process(msg, Constants.COMANDO_TROCAR_CODIGO, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doExtrairLogs(string numberSession, string codAtivacao)
@@ -123,7 +123,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Extrair_logs);
             msg = syncSend(msg, ts);
-            return process(msg, 11, (int)ts.TotalSeconds);
+            return process(msg, Constants.COMANDO_EXTRAIR_LOGS, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doConsultarStatusOperacional(string numberSession, string codAtivacao)
@@ -132,7 +132,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Consultar_status);
             msg = syncSend(msg, ts);
-            return process(msg, 6, (int)ts.TotalSeconds);
+            return process(msg, Constants.COMANDO_STATUS_OPERACIONAL, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doDesbloquearSAT(string numberSession, string codAtivacao)
@@ -141,7 +141,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Desbloquear_sat);
             msg = syncSend(msg, ts);
-            return process(msg, 13, (int)ts.TotalSeconds);
+            return process(msg, Constants.COMANDO_DESBLOQUEAR_SAT, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doBloquearSAT(string numberSession, string codAtivacao)
@@ -150,7 +150,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Bloquear_sat);
             msg = syncSend(msg, ts);
-            return process(msg, 12, (int)ts.TotalSeconds);
+            return process(msg, Constants.COMANDO_BLOQUEAR_SAT, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doAtualizarSoftwareSAT(string numberSession, string codAtivacao)
@@ -159,7 +159,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Atualizar_sat);
             msg = syncSend(msg, ts);
-            return process(msg, 10, (int)ts.TotalSeconds);
+            return process(msg, Constants.COMANDO_ATUALIZAR_SAT, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doConsultarNumeroSessao(string numberSession, string codigoAtivacao, string cNumeroSessao)
@@ -168,7 +168,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Consultar_sessao);
             msg = syncSend(msg, ts);
-            return process(msg, 7, (int)ts.TotalSeconds);
+            return process(msg, Constants.COMANDO_CONSULTAR_NUMERO_SESSAO, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doConsultarUltimaSessaoFiscal(string numberSession, string codigoAtivacao)
@@ -177,7 +177,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Consultar_sessao_fiscal);
             msg = syncSend(msg, ts);
-            return process(msg, 15, (int)ts.TotalSeconds);
+            return process(msg, Constants.COMANDO_CONSULTAR_ULTIMA_SESSAO_FISCAL, (int)ts.TotalSeconds);
         }
 
         public override List<PelrizoPair> doAssociarAssinatura(string numberSession, string codAtivacao, string cnpjValue, string assinaturaCnpj, ActivationSoftware.SatServices.SatRemote.AssociateCertificateGUI tipoCertificado)
@@ -186,7 +186,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Associar_assinatura);
             msg = syncSend(msg, ts);
-            return process(msg, 9, (int)ts.TotalSeconds);
+            return process(msg, Constants.COMANDO_ASSOCIAR_ASSINATURA, (int)ts.TotalSeconds);
 
         }
 
@@ -196,7 +196,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Ativacao);
             msg = syncSend(msg, ts);
-            return process(msg, 0, (int)ts.TotalSeconds); 
+            return process(msg, Constants.COMANDO_ATIVAR, (int)ts.TotalSeconds); 
         }
 
         public override List<PelrizoPair> doComunicarCertificadoICPBRASIL(string numberSession, string codAtivacao, string crt)
@@ -205,7 +205,7 @@ namespace ActivationSoftware.SatServices
             PririroMessage msg = new PririroMessageBuilder().action(ab.build()).build();
             TimeSpan ts = millisTimeSpan(ActivationRemoteTimeouts.Instance.Timeouts.Icp_brasil);
             msg = syncSend(msg, ts);
-            return process(msg, 1, (int)ts.TotalSeconds);
+            return process(msg, Constants.COMANDO_ICP_BRASIL, (int)ts.TotalSeconds);
         }
 
         void mqttClient_MqttMsgPublishReceived(object sender, uPLibrary.Networking.M2Mqtt.Messages.MqttMsgPublishEventArgs e)
@@ -260,7 +260,7 @@ namespace ActivationSoftware.SatServices
 
             mqttClient = new MqttClient(StringUtils.IpWithoutLeftZero(set.brokerIP), Convert.ToInt32(set.brokerPort), false, null, null, uPLibrary.Networking.M2Mqtt.MqttSslProtocols.None);
             mqttClient.Connect(generateRandomIdentifier(), null, null, lastWill.willRetain, lastWill.willQosLevel, lastWill.willFlag, lastWill.willTopic, lastWill.willMessage, true, 
-                10);
+                MqttConstants.MQTT_KEEP_ALIVE_INTERVAL);
             mqttClient.MqttMsgPublishReceived += mqttClient_MqttMsgPublishReceived;
             mqttClient.ConnectionClosed += mqttClient_ConnectionClosed;
             notifyStartService(set.networkName);
@@ -314,7 +314,6 @@ namespace ActivationSoftware.SatServices
             StringWriter sw = new StringWriter();
             ser.Serialize(sw, msg);
 
-            MqttConnectionSettings set = MqttConnectionSettings.getInstance();
             String output = sw.ToString();
             String targetPublish = TopicTree.getPubMessagesTopic();
             log.Debug("Mensagem MQTT Publicada. Tópico: " + targetPublish + " Tamanho: " + output.Length);

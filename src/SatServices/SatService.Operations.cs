@@ -178,11 +178,10 @@ namespace ActivationSoftware.SatServices
             }
 
             /// <summary>
-            /// Despite the parameter name, this records the session number unmasked; only
-            /// codAtivacao goes through ocultar.
+            /// Records the session number unmasked; only codAtivacao goes through ocultar.
             /// </summary>
-            public SatServiceLoggerBuilder numSessao(string codAtivacao) {
-                append(NUMERO_DE_SESSAO, codAtivacao);
+            public SatServiceLoggerBuilder numSessao(string numeroSessao) {
+                append(NUMERO_DE_SESSAO, numeroSessao);
                 return this;
             }
 
@@ -210,8 +209,8 @@ namespace ActivationSoftware.SatServices
                 return operationName + " | " + logMsg;
             }
 
-            internal SatServiceLoggerBuilder add(string p1, int p2) {
-                return add(p1, Convert.ToString(p2));
+            internal SatServiceLoggerBuilder add(string type, int content) {
+                return add(type, Convert.ToString(content));
             }
 
             /// <summary>

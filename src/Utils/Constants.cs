@@ -28,7 +28,7 @@ namespace ActivationSoftware.Utils
         /// This must stay a const, because it is the library name in every DllImport attribute of
         /// PelrizoSATFunctions, and attribute arguments have to be compile-time constants.
         /// </summary>
-        public const string DIRECTORY_DLL = "PelrizoSAT.dll";
+        public const string DLL_NAME = "PelrizoSAT.dll";
         public const string APP_NAME = "ActivationSoftware";
         public const string DEFAULT_ACTIVATION_CODE = "00000000";
 

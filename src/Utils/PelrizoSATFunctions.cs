@@ -17,46 +17,46 @@ namespace ActivationSoftware.Utils
         /// read back as UTF-8. SetLastError lets a caller read the Win32 error with
         /// Marshal.GetLastWin32Error right after the call.
         /// </summary>
-        [DllImport(Constants.DIRECTORY_DLL, CharSet = CharSet.Ansi, EntryPoint = "AtivarSAT", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(Constants.DLL_NAME, CharSet = CharSet.Ansi, EntryPoint = "AtivarSAT", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr _AtivarSAT(int numeroSessao, int tipoCertificado, string codigoDeAtivacao, string cnpjContribuinte, int cUF);
 
-        [DllImport(Constants.DIRECTORY_DLL, CharSet = CharSet.Ansi, EntryPoint = "ComunicarCertificadoICPBRASIL", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(Constants.DLL_NAME, CharSet = CharSet.Ansi, EntryPoint = "ComunicarCertificadoICPBRASIL", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr _ComunicarCertificadoICPBRASIL(int numberSession, string codAtivacao, string crt);
 
-        [DllImport(Constants.DIRECTORY_DLL, CharSet = CharSet.Ansi, EntryPoint = "ConsultarSAT", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(Constants.DLL_NAME, CharSet = CharSet.Ansi, EntryPoint = "ConsultarSAT", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr _ConsultarSAT(int numberSession);
 
-        [DllImport(Constants.DIRECTORY_DLL, CharSet = CharSet.Ansi, EntryPoint = "AssociarAssinatura", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(Constants.DLL_NAME, CharSet = CharSet.Ansi, EntryPoint = "AssociarAssinatura", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr _AssociarAssinatura(int numeroSessao, string codigoAtivacao, string cnpjValue, string assinaturaCnpj);
 
-        [DllImport(Constants.DIRECTORY_DLL, CharSet = CharSet.Ansi, EntryPoint = "ConsultarNumeroSessao", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(Constants.DLL_NAME, CharSet = CharSet.Ansi, EntryPoint = "ConsultarNumeroSessao", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr _ConsultarNumeroSessao(int numeroSessao, string codigoAtivacao, int cNumeroSessao);
 
-        [DllImport(Constants.DIRECTORY_DLL, CharSet = CharSet.Ansi, EntryPoint = "ConsultarUltimaSessaoFiscal", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(Constants.DLL_NAME, CharSet = CharSet.Ansi, EntryPoint = "ConsultarUltimaSessaoFiscal", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr _ConsultarUltimaSessaoFiscal(int numeroSessao, string codigoAtivacao);
 
-        [DllImport(Constants.DIRECTORY_DLL, CharSet = CharSet.Ansi, EntryPoint = "TrocarCodigoDeAtivacao", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(Constants.DLL_NAME, CharSet = CharSet.Ansi, EntryPoint = "TrocarCodigoDeAtivacao", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr _TrocarCodigoDeAtivacao(int numeroSessao, string codigoDeAtivacao, int opcao, string novoCodigoDeAtivacao, string confirmacaoDoCodigoDeAtivacao);
 
-        [DllImport(Constants.DIRECTORY_DLL, CharSet = CharSet.Ansi, EntryPoint = "BloquearSAT", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(Constants.DLL_NAME, CharSet = CharSet.Ansi, EntryPoint = "BloquearSAT", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr _BloquearSAT(int numeroSessao, string codigoDeAtivacao);
 
-        [DllImport(Constants.DIRECTORY_DLL, CharSet = CharSet.Ansi, EntryPoint = "DesbloquearSAT", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(Constants.DLL_NAME, CharSet = CharSet.Ansi, EntryPoint = "DesbloquearSAT", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr _DesbloquearSAT(int numeroSessao, string codigoDeAtivacao);
 
-        [DllImport(Constants.DIRECTORY_DLL, CharSet = CharSet.Ansi, EntryPoint = "ExtrairLogs", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(Constants.DLL_NAME, CharSet = CharSet.Ansi, EntryPoint = "ExtrairLogs", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr _ExtrairLogs(int numeroSessao, string codigoDeAtivacao);
 
-        [DllImport(Constants.DIRECTORY_DLL, CharSet = CharSet.Ansi, EntryPoint = "AtualizarSoftwareSAT", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(Constants.DLL_NAME, CharSet = CharSet.Ansi, EntryPoint = "AtualizarSoftwareSAT", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr _AtualizarSoftwareSAT(int numeroSessao, string codigoDeAtivacao);
 
-        [DllImport(Constants.DIRECTORY_DLL, CharSet = CharSet.Ansi, EntryPoint = "ConfigurarInterfaceDeRede", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(Constants.DLL_NAME, CharSet = CharSet.Ansi, EntryPoint = "ConfigurarInterfaceDeRede", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr _ConfigurarInterfaceDeRede(int numeroSessao, string codigoDeAtivacao, string dadosConfiguracaoXml);
 
-        [DllImport(Constants.DIRECTORY_DLL, CharSet = CharSet.Ansi, EntryPoint = "TesteFimAFim", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(Constants.DLL_NAME, CharSet = CharSet.Ansi, EntryPoint = "TesteFimAFim", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr _TesteFimAFim(int numeroSessao, string codigoDeAtivacao, string dadosConfiguracaoXml);
 
-        [DllImport(Constants.DIRECTORY_DLL, CharSet = CharSet.Ansi, EntryPoint = "ConsultarStatusOperacional", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(Constants.DLL_NAME, CharSet = CharSet.Ansi, EntryPoint = "ConsultarStatusOperacional", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         private static extern IntPtr _ConsultarStatusOperacional(int numeroSessao, string codigoDeAtivacao);
 
 
@@ -68,31 +68,25 @@ namespace ActivationSoftware.Utils
         public static string AtivarSAT(string numeroSessao, int tipoCertificado, string codigoDeAtivacao, string cnpjContribuinte, int cUF)
         {
             IntPtr resultado = _AtivarSAT(Convert.ToInt32(numeroSessao), tipoCertificado, codigoDeAtivacao, cnpjContribuinte, cUF);
-            string received = CopiaStringUtf8(resultado);
-            return received;
+            return CopiaStringUtf8(resultado);
         }
 
         public static string ComunicarCertificadoICPBRASIL(string numberSession, string codAtivacao, string crt)
         {
             IntPtr resultado = _ComunicarCertificadoICPBRASIL(Convert.ToInt32(numberSession), codAtivacao, crt);
-            string received = CopiaStringUtf8(resultado);
-            return received;
+            return CopiaStringUtf8(resultado);
         }
 
         public static string ConsultarSAT(string numberSession)
         {
             IntPtr resultado = _ConsultarSAT(Convert.ToInt32(numberSession));
-            string received = CopiaStringUtf8(resultado);
-
-            return received;
+            return CopiaStringUtf8(resultado);
         }
 
         public static string AssociarAssinatura(string numeroSessao, string codigoAtivacao, string cnpjValue, string assinaturaCnpj)
         {
             IntPtr resultado = _AssociarAssinatura(Convert.ToInt32(numeroSessao), codigoAtivacao, cnpjValue, assinaturaCnpj);
-            string received = CopiaStringUtf8(resultado);
-
-            return received;
+            return CopiaStringUtf8(resultado);
         }
 
         /// <summary>
@@ -102,17 +96,13 @@ namespace ActivationSoftware.Utils
         public static string ConsultarNumeroSessao(string numeroSessao, string codigoAtivacao, string cNumeroSessao)
         {
             IntPtr resultado = _ConsultarNumeroSessao(Convert.ToInt32(numeroSessao), codigoAtivacao, Convert.ToInt32(cNumeroSessao));
-            string received = CopiaStringUtf8(resultado);
-
-            return received;
+            return CopiaStringUtf8(resultado);
         }
 
         public static string ConsultarUltimaSessaoFiscal(string numeroSessao, string codigoAtivacao)
         {
             IntPtr resultado = _ConsultarUltimaSessaoFiscal(Convert.ToInt32(numeroSessao), codigoAtivacao);
-            string received = CopiaStringUtf8(resultado);
-
-            return received;
+            return CopiaStringUtf8(resultado);
         }
 
         /// <summary>
@@ -122,65 +112,49 @@ namespace ActivationSoftware.Utils
         public static string TrocarCodigoDeAtivacao(string numeroSessao, string codigoDeAtivacao, string opcao, string novoCodigoDeAtivacao, string confirmacaoDoCodigoDeAtivacao)
         {
             IntPtr resultado = _TrocarCodigoDeAtivacao(Convert.ToInt32(numeroSessao), codigoDeAtivacao, Convert.ToInt32(opcao), novoCodigoDeAtivacao, confirmacaoDoCodigoDeAtivacao);
-            string received = CopiaStringUtf8(resultado);
-
-            return received;
+            return CopiaStringUtf8(resultado);
         }
 
         public static string BloquearSAT(string numeroSessao, string codigoDeAtivacao)
         {
             IntPtr resultado = _BloquearSAT(Convert.ToInt32(numeroSessao), codigoDeAtivacao);
-            string received = CopiaStringUtf8(resultado);
-
-            return received;
+            return CopiaStringUtf8(resultado);
         }
 
         public static string DesbloquearSAT(string numeroSessao, string codigoDeAtivacao)
         {
             IntPtr resultado = _DesbloquearSAT(Convert.ToInt32(numeroSessao), codigoDeAtivacao);
-            string received = CopiaStringUtf8(resultado);
-
-            return received;
+            return CopiaStringUtf8(resultado);
         }
 
         public static string ExtrairLogs(string numeroSessao, string codigoDeAtivacao)
         {
             IntPtr resultado = _ExtrairLogs(Convert.ToInt32(numeroSessao), codigoDeAtivacao);
-            string received = CopiaStringUtf8(resultado);
-
-            return received;
+            return CopiaStringUtf8(resultado);
         }
 
         public static string AtualizarSoftwareSAT(string numeroSessao, string codigoDeAtivacao)
         {
             IntPtr resultado = _AtualizarSoftwareSAT(Convert.ToInt32(numeroSessao), codigoDeAtivacao);
-            string received = CopiaStringUtf8(resultado);
-
-            return received;
+            return CopiaStringUtf8(resultado);
         }
 
         public static string ConfigurarInterfaceDeRede(string numeroSessao, string codigoDeAtivacao, string dadosConfiguracaoXml)
         {
             IntPtr resultado = _ConfigurarInterfaceDeRede(Convert.ToInt32(numeroSessao), codigoDeAtivacao, dadosConfiguracaoXml);
-            string received = CopiaStringUtf8(resultado);
-
-            return received;
+            return CopiaStringUtf8(resultado);
         }
 
         public static string TesteFimAFim(string numeroSessao, string codigoDeAtivacao, string dadosConfiguracaoXml)
         {
             IntPtr resultado = _TesteFimAFim(Convert.ToInt32(numeroSessao), codigoDeAtivacao, dadosConfiguracaoXml);
-            string received = CopiaStringUtf8(resultado);
-
-            return received;
+            return CopiaStringUtf8(resultado);
         }
 
         public static string ConsultarStatusOperacional(string numeroSessao, string codigoDeAtivacao)
         {
             IntPtr resultado = _ConsultarStatusOperacional(Convert.ToInt32(numeroSessao), codigoDeAtivacao);
-            string received = CopiaStringUtf8(resultado);
-
-            return received;
+            return CopiaStringUtf8(resultado);
         }
 
         /// <summary>

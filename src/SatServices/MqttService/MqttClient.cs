@@ -45,7 +45,7 @@ namespace ActivationSoftware.SatServices.MqttService
         /// <summary>
         /// Keep-alive period, assuming M2Mqtt's seconds unit.
         /// </summary>
-        internal const int MQTT_KEEP_ALIVE_INTERNAL = 10;
+        internal const int MQTT_KEEP_ALIVE_INTERVAL = 10;
         internal const int STATUS_CODE_DLL_NAO_ENCONTRADA = 9988;
     }
 

@@ -72,8 +72,7 @@ namespace ActivationSoftware.SatServices.SatRemote {
             internal static PririroRemoteTimeout restore(string fileLocation) {
                 XmlSerializer xs = new XmlSerializer(typeof(PririroRemoteTimeout));
                 using (StreamReader reader = new StreamReader(fileLocation)) {
-                    PririroRemoteTimeout restoredTimeout = (PririroRemoteTimeout)xs.Deserialize(reader);
-                    return restoredTimeout;
+                    return (PririroRemoteTimeout)xs.Deserialize(reader);
                 }
             }
             

@@ -5,9 +5,9 @@ using log4net;
 
 namespace ActivationSoftware.SatServices.SatRemote {
     class PririroMessageBuilder {
-        private PririroMessage pelrizoMessage;
+        private PririroMessage pririroMessage;
         public PririroMessageBuilder() {
-            pelrizoMessage = new PririroMessage();
+            pririroMessage = new PririroMessage();
         }
 
         public PririroMessageBuilder randomMessageId() {
@@ -15,7 +15,7 @@ namespace ActivationSoftware.SatServices.SatRemote {
         }
 
         public PririroMessageBuilder action(Action action) {
-            pelrizoMessage.action = action;
+            pririroMessage.action = action;
             return this;
         }
 
@@ -32,11 +32,11 @@ namespace ActivationSoftware.SatServices.SatRemote {
             emitterSoftware.version = SoftwareInformation.SOFTWARE_VERSION;
             emitter.software = emitterSoftware;
 
-            pelrizoMessage.date = DateTime.Now;
-            pelrizoMessage.emitter = emitter;
-            pelrizoMessage.environmentType = EnvironmentType.test;
-            pelrizoMessage.version = PririroMessage.PRIRIRO_MESSAGE_VERSION;
-            return pelrizoMessage;
+            pririroMessage.date = DateTime.Now;
+            pririroMessage.emitter = emitter;
+            pririroMessage.environmentType = EnvironmentType.test;
+            pririroMessage.version = PririroMessage.PRIRIRO_MESSAGE_VERSION;
+            return pririroMessage;
         }
 
     }
