@@ -77,9 +77,7 @@ namespace ActivationSoftware.Utils
         /// </summary>
         private static List<PelrizoPair> montarRetornoAtivar(string[] vector)
         {
-            List<PelrizoPair> Lista = new List<PelrizoPair>();
-
-            Lista = basicReturn(vector);
+            List<PelrizoPair> Lista = basicReturn(vector);
 
             if (vector.Count() == 6)
             {
@@ -132,9 +130,7 @@ namespace ActivationSoftware.Utils
         }
         private static List<PelrizoPair> montarRetornoCancelar(string[] vector)
         {
-            List<PelrizoPair> Lista = new List<PelrizoPair>();
-
-            Lista = basicReturn(vector);
+            List<PelrizoPair> Lista = basicReturn(vector);
 
             if (vector.Count() == 6)
             {
@@ -175,9 +171,7 @@ namespace ActivationSoftware.Utils
         /// </summary>
         private static List<PelrizoPair> montarRetornoTesteFimAFim(string[] vector)
         {
-            List<PelrizoPair> Lista = new List<PelrizoPair>();
-
-            Lista = basicReturn(vector);
+            List<PelrizoPair> Lista = basicReturn(vector);
 
             if (vector.Count() == 9)
             {
@@ -196,9 +190,7 @@ namespace ActivationSoftware.Utils
         /// </summary>
         private static List<PelrizoPair> montarRetornoConsultarStatusOperacional(string[] vector)
         {
-            List<PelrizoPair> Lista = new List<PelrizoPair>();
-
-            Lista = basicReturn(vector); 
+            List<PelrizoPair> Lista = basicReturn(vector);
             if (vector.Count() == 28)
             {
                 Lista.Add(new PelrizoPair("Número de Série", vector[5]));
@@ -226,8 +218,7 @@ namespace ActivationSoftware.Utils
 
                 // In field 27, codes 0 to 3 map to their own labels. Every other value, including
                 // an empty field, is shown as blocked for deactivation.
-                string estado = string.Empty;
-                estado = vector[27];
+                string estado = vector[27];
                 if (estado == "0") { estado = "DESBLOQUEADO"; }
                 else if (estado == "1") { estado = "BLOQUEIO SEFAZ"; }
                 else if (estado == "2") { estado = "BLOQUEIO CONTRIBUINTE"; }
@@ -245,9 +236,7 @@ namespace ActivationSoftware.Utils
         /// </summary>
         private static List<PelrizoPair> montarRetornoConsultarNumeroSessao(string[] vector)
         {
-            List<PelrizoPair> Lista = new List<PelrizoPair>();
-
-            Lista = basicReturn(vector);
+            List<PelrizoPair> Lista = basicReturn(vector);
             if (vector.Count() >= 6)
             {
                 Lista.Clear();
@@ -265,9 +254,7 @@ namespace ActivationSoftware.Utils
         /// </summary>
         private static List<PelrizoPair> montarRetornoConsultarUltimaSessaoFiscal(string[] vector)
         {
-            List<PelrizoPair> Lista = new List<PelrizoPair>();
-
-            Lista = basicReturn(vector);
+            List<PelrizoPair> Lista = basicReturn(vector);
             if (vector.Count() >= 6)
             {
                 Lista.Clear();
@@ -296,9 +283,7 @@ namespace ActivationSoftware.Utils
         /// </summary>
         private static List<PelrizoPair> montarRetornoExtrairLogs(string[] vector)
         {
-            List<PelrizoPair> Lista = new List<PelrizoPair>();
-
-            Lista = basicReturn(vector);
+            List<PelrizoPair> Lista = basicReturn(vector);
 
             if (vector.Count() == 6)
             {
@@ -360,13 +345,10 @@ namespace ActivationSoftware.Utils
         /// </summary>
         public static List<PelrizoPair> processReturn(String returnMsg, String numberSession, int comando)
         {
-            String[] split = null;
-            List<PelrizoPair> listVector = null;
             // Splits on every '|' without trimming, so empty fields stay in place and later
             // indexes remain aligned. For example, "a||b" gives three fields.
-            split = returnMsg.Split(new Char[] { '|' });
-            listVector = montarRetorno(comando, split);
-            return listVector;
+            String[] split = returnMsg.Split(new Char[] { '|' });
+            return montarRetorno(comando, split);
         }
     }
 }

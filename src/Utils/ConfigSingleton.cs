@@ -42,13 +42,13 @@ namespace ActivationSoftware.Utils
                 if (jsonConfig != null && jsonConfig.Avisos != null && jsonConfig.ConsultaRapidaLog != null && jsonConfig.Tips != null)
                     this.jsonConfig = jsonConfig;
                 else
-                    this.jsonConfig = (RepairJson());
+                    this.jsonConfig = RepairJson();
             }
             catch (Exception)//in this case, we need to assume that there is a problem with we're config, because the crucial function of that class is to instantiate it.
             {
                 // RepairJson runs outside the try, so a failure here (such as a missing embedded
                 // resource or an unwritable file) propagates out of Instance.
-                this.jsonConfig = (RepairJson());//then, we try to repair this config
+                this.jsonConfig = RepairJson();//then, we try to repair this config
             }
         }
         

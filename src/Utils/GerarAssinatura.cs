@@ -156,26 +156,26 @@ namespace ActivationSoftware.Utils
                 // The digest follows the certificate's own signature algorithm: "sha256RSA"
                 // becomes "SHA256RSA", then "SHA256". Names without SHA256, SHA384 or SHA512 fall
                 // back to SHA1.
-                String x = cert.SignatureAlgorithm.FriendlyName.ToUpper();
-                String y = x.Replace("RSA", string.Empty);
+                String friendlyName = cert.SignatureAlgorithm.FriendlyName.ToUpper();
+                String algName = friendlyName.Replace("RSA", string.Empty);
 
                 String szOid = null;
                 object hashAlgorithm = null;
                 byte[] hashValue = null;
 
-                if (y.Contains("SHA256"))
+                if (algName.Contains("SHA256"))
                 {
                     hashAlgorithm = new SHA256CryptoServiceProvider();
                     hashValue = SHA256.Create().ComputeHash(dataBytes);
                     szOid = CryptoConfig.MapNameToOID("SHA256");
                 }
-                else if (y.Contains("SHA384"))
+                else if (algName.Contains("SHA384"))
                 {
                     hashAlgorithm = new SHA384CryptoServiceProvider();
                     hashValue = SHA384.Create().ComputeHash(dataBytes);
                     szOid = CryptoConfig.MapNameToOID("SHA384");
                 }
-                else if (y.Contains("SHA512"))
+                else if (algName.Contains("SHA512"))
                 {
                     hashAlgorithm = new SHA512CryptoServiceProvider();
                     hashValue = SHA512.Create().ComputeHash(dataBytes);
@@ -202,22 +202,22 @@ namespace ActivationSoftware.Utils
 
                 // hash is the hex digest only for SHA512, SHA256, SHA1 or MD5 names. Any other
                 // name, SHA384 included, leaves it empty.
-                if (y.Contains("SHA512"))
+                if (algName.Contains("SHA512"))
                 {
                     hashBinary = SHA512.Create().ComputeHash(dataBytes);
                     hash = ByteArrayToString(hashBinary);
                 }
-                else if (y.Contains("SHA256"))
+                else if (algName.Contains("SHA256"))
                 {
                     hashBinary = SHA256.Create().ComputeHash(dataBytes);
                     hash = ByteArrayToString(hashBinary);
                 }
-                else if (y.Contains("SHA1"))
+                else if (algName.Contains("SHA1"))
                 {
                     hashBinary = SHA1.Create().ComputeHash(dataBytes);
                     hash = ByteArrayToString(hashBinary);
                 }
-                else if (y.Contains("MD5"))
+                else if (algName.Contains("MD5"))
                 {
                     hashBinary = MD5.Create().ComputeHash(dataBytes);
                     hash = ByteArrayToString(hashBinary);

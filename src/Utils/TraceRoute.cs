@@ -56,20 +56,17 @@ namespace ActivationSoftware.Utils
 
             byte[] buffer = Encoding.ASCII.GetBytes(DATA_TO_SEND);
 
-            PingReply pingReplyReply = null;
-            pingReplyReply = ping.Send(hostNameOrAddress, timeout, buffer, pingOptions);
+            PingReply pingReply = ping.Send(hostNameOrAddress, timeout, buffer, pingOptions);
             ping.Dispose();
 
             List<PelrizoPair> route = new List<PelrizoPair>();
-            if (pingReplyReply.Status == IPStatus.Success)
-                route.Add(new PelrizoPair(pingReplyReply.Address.ToString(), pingReplyReply.Status.ToString()));
-            else if ((pingReplyReply.Status == IPStatus.TtlExpired || pingReplyReply.Status == IPStatus.TimedOut) && ttl < 30)
+            if (pingReply.Status == IPStatus.Success)
+                route.Add(new PelrizoPair(pingReply.Address.ToString(), pingReply.Status.ToString()));
+            else if ((pingReply.Status == IPStatus.TtlExpired || pingReply.Status == IPStatus.TimedOut) && ttl < 30)
             {
-                if (pingReplyReply.Status == IPStatus.TtlExpired) // Preciso re-enviar um pacote, se a resposta for TTlExpired
-                    route.Add(new PelrizoPair(pingReplyReply.Address.ToString(), pingReplyReply.Status.ToString()));
-                List<PelrizoPair> tempRoute = null;
-                tempRoute = GetTraceRoute(hostNameOrAddress, ttl + 1);
-                route.AddRange(tempRoute);
+                if (pingReply.Status == IPStatus.TtlExpired) // Preciso re-enviar um pacote, se a resposta for TTlExpired
+                    route.Add(new PelrizoPair(pingReply.Address.ToString(), pingReply.Status.ToString()));
+                route.AddRange(GetTraceRoute(hostNameOrAddress, ttl + 1));
 
             } else
             {
@@ -207,8 +204,6 @@ namespace ActivationSoftware.Utils
                 socket.Blocking = false;
                 socket.Connect(ipAddressOrHostName, 123);
 
-                Boolean isConected = socket.Connected;
-
             }
             catch (Exception ex)
             {
@@ -251,16 +246,16 @@ namespace ActivationSoftware.Utils
 
                 for (int hops = 1; hops < maximumHops + 1; hops++)
                 {
-                    PingReply pingReplyReply = ping.Send(ipLocal, 1000, new byte[32], pingOptions);
+                    PingReply pingReply = ping.Send(ipLocal, 1000, buffer, pingOptions);
 
                     // Replies without an address are left out of the list.
-                    if (pingReplyReply.Address != null)
+                    if (pingReply.Address != null)
                     {
-                            traceList.Add(new PelrizoPair(pingReplyReply.Address.ToString(), pingReplyReply.Status.ToString()));
+                            traceList.Add(new PelrizoPair(pingReply.Address.ToString(), pingReply.Status.ToString()));
                     }
 
                     // Ping successful, stop the ping process
-                    if (pingReplyReply.Status == IPStatus.Success)
+                    if (pingReply.Status == IPStatus.Success)
                     {
                         foundRoute = true;
                         break;
@@ -305,16 +300,16 @@ namespace ActivationSoftware.Utils
                     stopWatch.Reset();
                     stopWatch.Start();
 
-                    PingReply pingReplyReply = ping.Send(ipLocal, 5000, new byte[32], pingOptions);
+                    PingReply pingReply = ping.Send(ipLocal, 5000, buffer, pingOptions);
 
                     stopWatch.Stop();
 
                     // The time includes the whole wait, up to 5000 ms on timeout. A null address
                     // prints empty.
-                    traceRouteBuilder.AppendLine(string.Format("{0}\t{1} ms\t{2}", hops, stopWatch.ElapsedMilliseconds, pingReplyReply.Address));
+                    traceRouteBuilder.AppendLine(string.Format("{0}\t{1} ms\t{2}", hops, stopWatch.ElapsedMilliseconds, pingReply.Address));
 
                     // Ping successful, stop the ping process
-                    if (pingReplyReply.Status == IPStatus.Success)
+                    if (pingReply.Status == IPStatus.Success)
                     {
                         traceRouteBuilder.AppendLine();
                         traceRouteBuilder.AppendLine("Trace complete.");
