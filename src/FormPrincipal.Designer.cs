@@ -30,9 +30,9 @@ namespace ActivationSoftware
             this.mstcContextos = new System.Windows.Forms.ToolStripMenuItem();
             this.ativaçãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.atualizaçãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.bloqueaçãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.consultaçãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.trocarCodigoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.bloqueioToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.consultasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.configuraçãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.validarDadosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.sairToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -89,9 +89,9 @@ namespace ActivationSoftware
             this.mstcContextos.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ativaçãoToolStripMenuItem,
             this.atualizaçãoToolStripMenuItem,
-            this.bloqueaçãoToolStripMenuItem,
-            this.consultaçãoToolStripMenuItem,
-            this.trocarCodigoToolStripMenuItem,
+            this.bloqueioToolStripMenuItem,
+            this.consultasToolStripMenuItem,
+            this.configuraçãoToolStripMenuItem,
             this.validarDadosToolStripMenuItem,
             this.toolStripSeparator1,
             this.sairToolStripMenuItem});
@@ -112,23 +112,23 @@ namespace ActivationSoftware
             this.atualizaçãoToolStripMenuItem.Size = new System.Drawing.Size(293, 22);
             this.atualizaçãoToolStripMenuItem.Text = "Atualização";
             // 
-            // bloqueaçãoToolStripMenuItem
+            // bloqueioToolStripMenuItem
             // 
-            this.bloqueaçãoToolStripMenuItem.Name = "bloqueaçãoToolStripMenuItem";
-            this.bloqueaçãoToolStripMenuItem.Size = new System.Drawing.Size(293, 22);
-            this.bloqueaçãoToolStripMenuItem.Text = "Bloqueio/Desbloqueio";
+            this.bloqueioToolStripMenuItem.Name = "bloqueioToolStripMenuItem";
+            this.bloqueioToolStripMenuItem.Size = new System.Drawing.Size(293, 22);
+            this.bloqueioToolStripMenuItem.Text = "Bloqueio/Desbloqueio";
             // 
-            // consultaçãoToolStripMenuItem
+            // consultasToolStripMenuItem
             // 
-            this.consultaçãoToolStripMenuItem.Name = "consultaçãoToolStripMenuItem";
-            this.consultaçãoToolStripMenuItem.Size = new System.Drawing.Size(293, 22);
-            this.consultaçãoToolStripMenuItem.Text = "Consultas";
+            this.consultasToolStripMenuItem.Name = "consultasToolStripMenuItem";
+            this.consultasToolStripMenuItem.Size = new System.Drawing.Size(293, 22);
+            this.consultasToolStripMenuItem.Text = "Consultas";
             // 
-            // trocarCodigoToolStripMenuItem
+            // configuraçãoToolStripMenuItem
             // 
-            this.trocarCodigoToolStripMenuItem.Name = "trocarCodigoToolStripMenuItem";
-            this.trocarCodigoToolStripMenuItem.Size = new System.Drawing.Size(293, 22);
-            this.trocarCodigoToolStripMenuItem.Text = "Configuração";
+            this.configuraçãoToolStripMenuItem.Name = "configuraçãoToolStripMenuItem";
+            this.configuraçãoToolStripMenuItem.Size = new System.Drawing.Size(293, 22);
+            this.configuraçãoToolStripMenuItem.Text = "Configuração";
             // 
             // validarDadosToolStripMenuItem
             // 
@@ -433,9 +433,9 @@ namespace ActivationSoftware
         private System.Windows.Forms.ToolStripMenuItem mstcContextos;
         private System.Windows.Forms.ToolStripMenuItem ativaçãoToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem atualizaçãoToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem bloqueaçãoToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem consultaçãoToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem trocarCodigoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem bloqueioToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem consultasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem configuraçãoToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ajudaToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sobreToolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem validarDadosToolStripMenuItem;

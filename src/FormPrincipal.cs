@@ -101,11 +101,11 @@ namespace ActivationSoftware
 
             this.tabSelectionManager = new ToolStripManagedTabPages.Builder(this.tabControl, ativaçãoToolStripMenuItem)
                     .addEntry(ativaçãoToolStripMenuItem, ativacao)
-                    .addEntry(bloqueaçãoToolStripMenuItem, bloqueioDesbloqueio)
+                    .addEntry(bloqueioToolStripMenuItem, bloqueioDesbloqueio)
                     .addEntry(atualizaçãoToolStripMenuItem, atualizacao)
-                    .addEntry(consultaçãoToolStripMenuItem, consultas)
+                    .addEntry(consultasToolStripMenuItem, consultas)
                     .addEntry(validarDadosToolStripMenuItem, validacao)
-                    .addEntry(trocarCodigoToolStripMenuItem, configuracao)
+                    .addEntry(configuraçãoToolStripMenuItem, configuracao)
                     .addEntry(modoOperacaoConfigurarToolStripMenuItem, modoOperacao, (tabs) => {
                         // Remote operation opens its second page (tabPageModoOperacao) while the
                         // MQTT service runs, otherwise the broker page. This relies on the add

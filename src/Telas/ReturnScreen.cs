@@ -87,8 +87,6 @@ namespace ActivationSoftware.Telas
             me.appendTitle(title);
 
             // The text is shown as one multiline box, not row by row.
-            var lines = textAreaContent.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-
             var textArea = me.buildTextArea(textAreaContent);
 
             me.tablePanel.SetColumnSpan(textArea, 2);
@@ -215,9 +213,7 @@ namespace ActivationSoftware.Telas
         {
             // Built only from the pairs given to the constructor. Quick-log lines and text-area
             // content are not included in saved or copied text.
-            var result = new PelrizoPairCollectionStringifier(pares).ToString();
-
-            return result;
+            return new PelrizoPairCollectionStringifier(pares).ToString();
         }
 
         private void sfdReturn_FileOk(object sender, CancelEventArgs e)

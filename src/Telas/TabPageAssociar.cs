@@ -222,13 +222,11 @@ namespace ActivationSoftware.Telas
             cnpjCont = cnpjCont.Trim();
 
 
-            var pairList = new List<PelrizoPair>();
-
             AssociateCertificateGUI tipoCertificado = getTipoCertificado();
 
             // The service receives the two CNPJs concatenated in the order software house, then
             // taxpayer.
-            pairList = SatServiceLocator.getInstance().getService().associarAssinatura(codAtivacao, cnpjSoft + cnpjCont, assinaturaCnpj, tipoCertificado);
+            var pairList = SatServiceLocator.getInstance().getService().associarAssinatura(codAtivacao, cnpjSoft + cnpjCont, assinaturaCnpj, tipoCertificado);
 
             if (pairList == null)
             {
@@ -244,7 +242,7 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-				string result =  pairList.ToArray()[0].Value;
+				string result =  pairList[0].Value;
 				result = StringUtils.convertToUtf8(result);
                 MessageBox.Show(result);
             }
@@ -304,13 +302,13 @@ namespace ActivationSoftware.Telas
                     contentToSign = cnpjFromMaskedText(vldCnpjSoftHouse) + cnpjFromMaskedText(vldCnpj);
                 }));
 
-            string pKey = new string(' ', 1024);
-            string signatureAlgorithm = new string(' ', 1024);
+            string hash = new string(' ', 1024);
             string signature = new string(' ', 1024);
+            string base64 = new string(' ', 1024);
 
-            // Only signature is read back, and only when SignFile returns true; the 1024-space
-            // strings are the starting values for the ref arguments.
-            return gerarAssinatura.SignFile(contentToSign, index, type, ref pKey, ref signatureAlgorithm, ref signature) ? signature : "";
+            // Only the base64 signature is read back, and only when SignFile returns true; the
+            // 1024-space strings are the starting values for the ref arguments.
+            return gerarAssinatura.SignFile(contentToSign, index, type, ref hash, ref signature, ref base64) ? base64 : "";
         }
 
         bool compareCnpjs(string cnpjSoftHouse)

@@ -130,7 +130,7 @@ namespace ActivationSoftware.Telas
             // is shown.
             if (retorno.Count < 4)
             {
-                string val = retorno.ToArray()[0].Value;
+                string val = retorno[0].Value;
                 val = StringUtils.convertToUtf8(val);
 
                 MessageBox.Show(val);
@@ -203,8 +203,6 @@ namespace ActivationSoftware.Telas
 
         private void handleCertificadoICPBrasil(List<PelrizoPair> retorno, string codAtivacao)
         {
-            string analysis = string.Empty;
-
             ReturnScreen rs = ReturnScreen.newReturnScreenWithLogExtraction(retorno, codAtivacao);
             rs.ShowDialog();
         }
@@ -226,7 +224,7 @@ namespace ActivationSoftware.Telas
                     if (analysis != string.Empty)
                         retorno.Add(new PelrizoPair("Aviso", analysis));
 
-                    rs = ReturnScreen.newReturnScreenWithLogExtraction(retorno, "00000000");
+                    rs = ReturnScreen.newReturnScreenWithLogExtraction(retorno, Constants.DEFAULT_ACTIVATION_CODE);
                 }
                 else
                     rs = new ReturnScreen(retorno);

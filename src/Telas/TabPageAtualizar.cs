@@ -86,7 +86,7 @@ namespace ActivationSoftware.Telas {
                 returnScreen.ShowDialog();
             }
             else {
-                string message = result.ToArray()[0].Value;
+                string message = result[0].Value;
                 string text = StringUtils.convertToUtf8(message);
 
                 MessageBox.Show(text);

@@ -78,7 +78,7 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-                string body = responseData.ToArray()[0].Value;
+                string body = responseData[0].Value;
                 body = body.convertToUtf8();
                 MessageBox.Show(body);
             }

@@ -85,9 +85,9 @@ namespace ActivationSoftware.Telas
             // at least one pair. Five or more pairs go to the full return screen.
             if (response.Count < 5)
             {
-                string response_comunicarCertificado = response.ToArray()[0].Value;                
-                string response_respostaIDK = convertToUtf8(response_comunicarCertificado);
-                MessageBox.Show(response_respostaIDK);
+                string mensagem = response[0].Value;                
+                string mensagemConvertida = convertToUtf8(mensagem);
+                MessageBox.Show(mensagemConvertida);
             }
             else
             {

@@ -190,8 +190,8 @@ namespace ActivationSoftware.Telas
             //Limpar campos proxy  
             this.cbTipoProxy.SelectedIndex = 0;
             this.validIPProxy.clear();
-            // 3128 matches the port the designer starts with.
-            this.nudPorta.Value = 3128;
+            // The default proxy port, which the designer also starts with.
+            this.nudPorta.Value = TraceRoute.DEFAULT_PROXY_PORT;
             this.tbUserProxy.Clear();
             this.tbSenhaProxy.Clear();
 
@@ -515,7 +515,7 @@ namespace ActivationSoftware.Telas
         {
             FormPrincipal.setProcessingScreen(true, this.Controls);
 
-            List<PelrizoPair> retorno = (SatServiceLocator.getInstance().getService()).configurarInterfaceDeRede(codAtivacao,
+            List<PelrizoPair> retorno = SatServiceLocator.getInstance().getService().configurarInterfaceDeRede(codAtivacao,
                    configuracaoRedeXml);
 
             //Se retorno for 5, standard
@@ -527,7 +527,7 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-                MessageBox.Show( retorno.ToArray()[0].Value);
+                MessageBox.Show( retorno[0].Value);
             }
 
             FormPrincipal.setProcessingScreen(false, this.Controls);
@@ -583,7 +583,7 @@ namespace ActivationSoftware.Telas
             // so it is 0 or 1 from getProxyConfiguracao.
             xml += StringUtils.makeTag("proxy", ((int)pc).ToString());
             //Se proxy configurado
-            if (((int)pc) != ((int)ProxyConfiguracao.PROXY_DESABILITADO))
+            if (pc != ProxyConfiguracao.PROXY_DESABILITADO)
             {
                 xml += StringUtils.makeTag("proxy_ip",
                     StringUtils.IpWithoutLeftZero(this.validIPProxy.MaskedTextBox.Text));

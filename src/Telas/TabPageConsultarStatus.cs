@@ -95,16 +95,10 @@ namespace ActivationSoftware.Telas
             // pair's value is shown.
             if (pares.Count >= 5)
             {
-                string resultado = "";
-
                 foreach (PelrizoPair pair in pares)
                 {
-                    string valueToBeFormatted = pair.Value;
-
                     if (formatters != null && formatters.ContainsKey(pair.Key))
                         pair.Value = formatters[pair.Key].format(pair.Value);
-
-                    resultado = resultado + pair.Key + ": " + pair.Value + Environment.NewLine;
                 }
 
                 new ReturnScreen(pares).ShowDialog();
@@ -112,7 +106,7 @@ namespace ActivationSoftware.Telas
             else
             {
                 // Only result
-                string resultado = pares.ToArray()[0].Value;
+                string resultado = pares[0].Value;
                 resultado = StringUtils.convertToUtf8(resultado);
                 MessageBox.Show(resultado);
             }

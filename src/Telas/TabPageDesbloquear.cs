@@ -82,7 +82,7 @@ namespace ActivationSoftware.Telas
             else
             {
                 // Only result
-                string resultado = pares.ToArray()[0].Value;
+                string resultado = pares[0].Value;
                 resultado = StringUtils.convertToUtf8(resultado);
                 MessageBox.Show(resultado);
             }

@@ -79,20 +79,20 @@ namespace ActivationSoftware.Telas
                 // Six entries means the complete log came back, at index 5.
                 if (responseData.Count == 6) //Com Super Log
                 {
-                    List<string> requestLog = LogAnalyser.getFormattedLog(responseData.ToArray()[5].Value.ToString());
+                    List<string> requestLog = LogAnalyser.getFormattedLog(responseData[5].Value);
                     // This is a substring test, so any line containing this text is dropped.
                     requestLog.RemoveAll(x => x.Contains("|SAT-AC|erro|Valor de pagamento insuficiente: "));
 
                     // The lines are rejoined with a leading newline. For example, three lines with
                     // the middle one removed become NewLine + line1 + NewLine + line3.
-                    responseData.ToArray()[5].Value = System.Environment.NewLine + string.Join(System.Environment.NewLine, requestLog.ToArray());
+                    responseData[5].Value = System.Environment.NewLine + string.Join(System.Environment.NewLine, requestLog.ToArray());
                 }
                 ReturnScreen returnScreen = ReturnScreen.newReturnScreenWithLogExtraction(responseData, codAtivacao);
                 returnScreen.ShowDialog();
             }
             else
             {
-                string body = responseData.ToArray()[0].Value;
+                string body = responseData[0].Value;
                 body = body.convertToUtf8();
                 MessageBox.Show(body);
             }

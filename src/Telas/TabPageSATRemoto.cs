@@ -74,7 +74,7 @@ namespace ActivationSoftware.Telas {
             this.Text = "Conectar ao SAT";
             NetworkConnectedLocalNames = new HashSet<string>();
 
-            this.vldLocalName.TextChangedCallback = () => onTextChangedBrokerIP(null, null);
+            this.vldLocalName.TextChangedCallback = () => onTextChangedLocalName(null, null);
             this.vldLocalName.ToolTipText = "Nome Local inválido ou já existente na rede";
             this.vldLocalName.addValidation(Validation.validateName);
             // Validity also depends on NetworkConnectedLocalNames, which changes without any text
@@ -125,7 +125,7 @@ namespace ActivationSoftware.Telas {
             return pictureBox_ModoOperacao;
         }
 
-        public void onTextChangedBrokerIP(object sender, EventArgs e) {
+        public void onTextChangedLocalName(object sender, EventArgs e) {
             updateButtonConnectState();
         }
 

@@ -144,7 +144,7 @@ namespace ActivationSoftware.Telas
             bool isValid = vldCodAtivacao.IsValid;
 
             if (rbArquivoXML.Checked)
-                isValid &= Regex.IsMatch(txtFileLocation.Text.ToString(), ".+\\.xml$");
+                isValid &= Regex.IsMatch(txtFileLocation.Text, ".+\\.xml$");
 
             else
             {
@@ -221,7 +221,7 @@ namespace ActivationSoftware.Telas
             var cnpjContribuinte = new CnpjFormatter().format(vldCnpj.MaskedTextBox.Text);
             var inscricaoEstadual = new IEFormatter().format(vldInscricaoEstadual.MaskedTextBox.Text);
             var cnpjSoftwareHouse = new CnpjFormatter().format(vldCnpjSoftHouse.MaskedTextBox.Text);
-            var assinatura = txAssinatura.Text.ToString();
+            var assinatura = txAssinatura.Text;
             var codAtivacao = vldCodAtivacao.MaskedTextBox.Text;
 
             if (rbAtivacao.Checked)
@@ -239,10 +239,10 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-                cfeFimAFimXml = buildCfe(txtFileLocation.Text.ToString());
+                cfeFimAFimXml = buildCfe(txtFileLocation.Text);
                 if (cfeFimAFimXml == null)
                 {
-                    MessageBox.Show("Erro ao ler arquivo: " + txtFileLocation.Text.ToString());
+                    MessageBox.Show("Erro ao ler arquivo: " + txtFileLocation.Text);
                     return;
                 }
             }

@@ -133,7 +133,7 @@ namespace ActivationSoftware.Telas
             }
             else
             {
-                string msg = resposta.ToArray()[0].Value;
+                string msg = resposta[0].Value;
                 msg = StringUtils.convertToUtf8(msg);
                 MessageBox.Show(msg);
             }

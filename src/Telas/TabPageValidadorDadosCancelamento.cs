@@ -108,7 +108,7 @@ namespace ActivationSoftware.Telas
         {
             // The pattern needs at least five characters ending in lowercase "xml": "a.xml"
             // matches, but ".xml", "a.XML" and "a.xml.bak" do not.
-            btnValidate.Enabled = Regex.IsMatch(txtFileLocation.Text.ToString(), ".+.xml$"); 
+            btnValidate.Enabled = Regex.IsMatch(txtFileLocation.Text, ".+.xml$"); 
         }
 
         public override void EnterKeyPressed()

@@ -105,7 +105,7 @@ namespace ActivationSoftware.Telas
         {
             // For example, "C:\v\venda.xml" enables the button, while "venda.XML" or a path ending
             // ".xml " with a trailing space does not.
-            btnValidate.Enabled = Regex.IsMatch(txtFileLocation.Text.ToString(), ".+.xml$");
+            btnValidate.Enabled = Regex.IsMatch(txtFileLocation.Text, ".+.xml$");
         }
 
         public override void EnterKeyPressed()

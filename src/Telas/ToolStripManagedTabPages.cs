@@ -118,11 +118,11 @@ namespace ActivationSoftware.Telas
                 // With CheckOnClick off, the check mark is set only by updateTabPages and is never
                 // toggled by the click itself.
                 menu.Key.CheckOnClick = false;
-                menu.Key.Click += Key_Click;
+                menu.Key.Click += menuItem_Click;
             }
         }
 
-        private void Key_Click(object sender, System.EventArgs e)
+        private void menuItem_Click(object sender, System.EventArgs e)
         {
             updateTabPages(sender as ToolStripMenuItem);
         }

@@ -29,7 +29,7 @@ namespace ActivationSoftware.Tests
                 Assert.Equal(new[] { "Ativar SAT", "Associar Assinatura", "Comunicar Certificado" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
                 Assert.Equal(new[] { "Menu", "Configuração Remota", "Sistema de Retaguarda", "Ajuda" }, Field<MenuStrip>(form, "menuStrip").Items.Cast<ToolStripItem>().Select(i => i.Text));
 
-                Field<ToolStripMenuItem>(form, "consultaçãoToolStripMenuItem").PerformClick();
+                Field<ToolStripMenuItem>(form, "consultasToolStripMenuItem").PerformClick();
                 Assert.Contains("Consultar Sessão", tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
                 Assert.Contains(Field<StatusStrip>(form, "activationFooter").Items.Cast<ToolStripItem>(), i => i.Text == "Modo: Local");
             }
