@@ -196,6 +196,12 @@ namespace ActivationSoftware.Telas
 
         private void btSave_Click(object sender, EventArgs e)
         {
+            // Mono hangs on a second UI thread over the same X connection; this screen's thread runs it.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                showFileDialog();
+                return;
+            }
             // Save dialogs need an STA thread. IsBackground keeps this thread from holding the
             // process open.
             Thread thread = new Thread(showFileDialog);
